@@ -167,16 +167,5 @@ namespace Impression
             }
         }
         #endregion
-
-        #region Dispose.
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-        #endregion
     }
 }

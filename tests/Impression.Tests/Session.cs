@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Impression.Tests
+{
+    /// <summary>
+    /// The real FrontPage, shown on the one Windows Forms thread of the tests. Handlers run as the
+    /// designer wires them; each message box is answered and its text kept; async handlers are
+    /// waited for.
+    /// </summary>
+    internal sealed class Session : IDisposable
+    {
+        private static readonly BlockingCollection<Action> work = new();
+
+        static Session()
+        {
+            var thread = new Thread(() =>
+            {
+                foreach (var action in work.GetConsumingEnumerable())
+                    action();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        public readonly FrontPage Form;
+        public readonly List<string> Messages = new();
+        public readonly string Dir;
+        private readonly Counting context;
+
+        private Session()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Impression", false);
+            Dir = Path.Combine(Path.GetTempPath(), "impression-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Dir);
+            Form = new FrontPage();
+            Form.Show();
+            context = new Counting(SynchronizationContext.Current);
+            SynchronizationContext.SetSynchronizationContext(context);
+            Application.DoEvents();
+        }
+
+        /// <summary>Runs a test on the forms thread with a new, shown FrontPage.</summary>
+        public static void Run(Action<Session> test)
+        {
+            ExceptionDispatchInfo failure = null;
+            using var done = new ManualResetEventSlim();
+            work.Add(() =>
+            {
+                try
+                {
+                    using var session = new Session();
+                    test(session);
+                }
+                catch (Exception ex)
+                {
+                    failure = ExceptionDispatchInfo.Capture(ex);
+                }
+                finally
+                {
+                    done.Set();
+                }
+            });
+            done.Wait();
+            failure?.Throw();
+        }
+
+        public void Click(string handler) => Raise(handler, EventArgs.Empty);
+
+        /// <summary>Runs the named handler of the form, answering every message box it opens.</summary>
+        public void Raise(string handler, EventArgs args)
+        {
+            var method = typeof(FrontPage).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            using var timer = new System.Windows.Forms.Timer { Interval = 20 };
+            timer.Tick += (s, e) => Answer();
+            timer.Start();
+            method!.Invoke(Form, new object[] { Form, args });
+            var deadline = DateTime.Now.AddMinutes(2);
+            while (context.Pending > 0)
+            {
+                Assert.True(DateTime.Now < deadline, handler + " did not finish");
+                Application.DoEvents();
+                Thread.Sleep(5);
+            }
+            Application.DoEvents();
+            timer.Stop();
+        }
+
+        private void Answer()
+        {
+            foreach (var open in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList())
+            {
+                var text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(open);
+                Messages.Add(text as string ?? open.Text);
+                open.Close();
+            }
+        }
+
+        public string LastMessage => Messages.LastOrDefault();
+
+        public Bitmap Picture => (Bitmap)Field<PictureBox>("pictureBoxPallet").Image;
+
+        /// <summary>A member of the form that the designer or the code keeps private.</summary>
+        public T Field<T>(string name) =>
+            (T)typeof(FrontPage).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(Form);
+
+        /// <summary>Saves the image as a PNG in the archive directory and runs Load and Setup on it.</summary>
+        public void Load(Bitmap image)
+        {
+            var file = Path.Combine(Dir, "in" + Guid.NewGuid().ToString("N") + ".png");
+            image.Save(file, ImageFormat.Png);
+            Form.textBoxArchiveDirectory.Text = Dir;
+            Form.textBoxInputFile.Text = file;
+            Form.textBoxFilenameToSave.Text = "out";
+            Click("buttonLoadAndSetup_Click");
+            Assert.Equal("Input file loaded.", LastMessage);
+        }
+
+        /// <summary>A width x height image of the background colour.</summary>
+        public static Bitmap Image(int width, int height, Color background)
+        {
+            var image = new Bitmap(width, height);
+            using (var g = Graphics.FromImage(image))
+                g.Clear(background);
+            return image;
+        }
+
+        public static void Fill(Bitmap image, Color colour, int x, int y, int width, int height)
+        {
+            for (var i = x; i < x + width; i++)
+                for (var j = y; j < y + height; j++)
+                    image.SetPixel(i, j, colour);
+        }
+
+        public void Dispose()
+        {
+            Form.Close();
+            Form.Dispose();
+            Application.DoEvents();
+        }
+
+        /// <summary>Counts the async void handlers still running.</summary>
+        private sealed class Counting : SynchronizationContext
+        {
+            private readonly SynchronizationContext inner;
+            public int Pending;
+
+            public Counting(SynchronizationContext inner) => this.inner = inner;
+
+            public override void OperationStarted() => Interlocked.Increment(ref Pending);
+            public override void OperationCompleted() => Interlocked.Decrement(ref Pending);
+            public override void Post(SendOrPostCallback d, object state) => inner.Post(d, state);
+            public override void Send(SendOrPostCallback d, object state) => inner.Send(d, state);
+        }
+    }
+}
