@@ -108,9 +108,10 @@ namespace Impression
                     {
                         if (ci == coloursToPlot[k])
                         {
-                            // Z is the colour index itself, not its position in coloursToPlot, so
-                            // levels keep the image's index values.
-                            z[i, j] = ci;
+                            // Z is the colour's place in coloursToPlot counted from 1, so the
+                            // levels 0.9, 1.9, ... fall between every pair of chosen colours and
+                            // between each of them and the unchosen 0.
+                            z[i, j] = k + 1;
                             if (z[i, j] > maxZ) { maxZ = z[i, j]; }
                             if (z[i, j] < minZ) { minZ = z[i, j]; }
                             // Stop at the first match; a colour listed twice counts once. Cells
@@ -145,7 +146,7 @@ namespace Impression
                     {
                         if (ci == coloursToPlot[n])
                         {
-                            z[x, y] = ci;
+                            z[x, y] = n + 1;
                             if (z[x, y] > maxZ) { maxZ = z[x, y]; }
                             if (z[x, y] < minZ) { minZ = z[x, y]; }
                             break;

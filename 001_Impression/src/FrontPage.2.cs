@@ -393,8 +393,8 @@ namespace Impression
             double[] levels = new double[Nc];
             for (int i = 0; i < Nc; i++)
             {
-                // Level c is c - 0.1, so with integer colour indices as z it lies just under value
-                // c and splits index c from c - 1; minZ and maxZ are not used.
+                // Level c is c - 0.1, so with the chosen colours' places as z it lies just under
+                // value c and splits place c from c - 1; minZ and maxZ are not used.
                 levels[i] = (double)i - 0.1;
             }
             return levels;
@@ -650,7 +650,7 @@ namespace Impression
                     {
                         terminateConstruction = true;
                         int i2_s = 0, j2_s = 0, tmp3 = 0;
-                        AdjacentSquareIndices(i2_1[s], j2_1[s], s, ref i2_s, ref j2_s, ref tmp3);
+                        AdjacentSquareIndices(i, j, s, ref i2_s, ref j2_s, ref tmp3);
                         // Neighbours on the outermost ring of cells count as outside, so the walk
                         // never steps into the border cells.
                         if ((i2_s > 0) && (i2_s < m - 1) && (j2_s > 0) && (j2_s < n - 1))
@@ -1040,8 +1040,9 @@ namespace Impression
                             if (onlyClosedContours)
                             {
                                 // The ends count as closed when both the X and Y gaps are under
-                                // closureThreshold pixels.
-                                if (Math.Abs(new_series3[0].X - new_series3[new_series3.Count - 1].X) < closureThreshold)
+                                // closureThreshold pixels. A piece of six points or fewer gives a
+                                // single control point and no curve, so it is left out.
+                                if (new_series3.Count > 0 && Math.Abs(new_series3[0].X - new_series3[new_series3.Count - 1].X) < closureThreshold)
                                 {
                                     if (Math.Abs(new_series3[0].Y - new_series3[new_series3.Count - 1].Y) < closureThreshold)
                                     {

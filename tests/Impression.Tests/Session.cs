@@ -40,7 +40,6 @@ namespace Impression.Tests
         public readonly FrontPage Form;
         public readonly List<string> Messages = new();
         public readonly string Dir;
-        private readonly Counting context;
 
         private Session()
         {
@@ -49,8 +48,6 @@ namespace Impression.Tests
             Directory.CreateDirectory(Dir);
             Form = new FrontPage();
             Form.Show();
-            context = new Counting(SynchronizationContext.Current);
-            SynchronizationContext.SetSynchronizationContext(context);
             Application.DoEvents();
         }
 
@@ -88,6 +85,10 @@ namespace Impression.Tests
             using var timer = new System.Windows.Forms.Timer { Interval = 20 };
             timer.Tick += (s, e) => Answer();
             timer.Start();
+            // A modal loop can put back a context of its own, so each handler gets a fresh one.
+            var inner = SynchronizationContext.Current;
+            var context = new Counting(inner);
+            SynchronizationContext.SetSynchronizationContext(context);
             method!.Invoke(Form, new object[] { Form, args });
             var deadline = DateTime.Now.AddMinutes(2);
             while (context.Pending > 0)
@@ -98,6 +99,7 @@ namespace Impression.Tests
             }
             Application.DoEvents();
             timer.Stop();
+            SynchronizationContext.SetSynchronizationContext(inner);
         }
 
         private void Answer()
@@ -117,6 +119,20 @@ namespace Impression.Tests
         /// <summary>A member of the form that the designer or the code keeps private.</summary>
         public T Field<T>(string name) =>
             (T)typeof(FrontPage).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)!.GetValue(Form);
+
+        /// <summary>Types the text into the named box of the form.</summary>
+        public void Type(string box, string text) => Field<Control>(box).Text = text;
+
+        /// <summary>Ticks (column 4) the rows of the grid that hold these colours in columns 1 to 3.</summary>
+        public void Tick(string grid, params Color[] colours)
+        {
+            foreach (DataGridViewRow row in Field<DataGridView>(grid).Rows)
+                if (!row.IsNewRow && colours.Any(c => RowColour(row) == Color.FromArgb(c.R, c.G, c.B)))
+                    row.Cells[4].Value = true;
+        }
+
+        public static Color RowColour(DataGridViewRow row) => Color.FromArgb(
+            Convert.ToInt32(row.Cells[1].Value), Convert.ToInt32(row.Cells[2].Value), Convert.ToInt32(row.Cells[3].Value));
 
         /// <summary>Saves the image as a PNG in the archive directory and runs Load and Setup on it.</summary>
         public void Load(Bitmap image)
@@ -144,6 +160,17 @@ namespace Impression.Tests
             for (var i = x; i < x + width; i++)
                 for (var j = y; j < y + height; j++)
                     image.SetPixel(i, j, colour);
+        }
+
+        /// <summary>How many pixels of the rectangle have the colour.</summary>
+        public static int Count(Bitmap image, Color colour, int x, int y, int width, int height)
+        {
+            var count = 0;
+            for (var i = x; i < x + width; i++)
+                for (var j = y; j < y + height; j++)
+                    if (image.GetPixel(i, j).ToArgb() == colour.ToArgb())
+                        count++;
+            return count;
         }
 
         public void Dispose()
