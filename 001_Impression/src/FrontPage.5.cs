@@ -805,9 +805,9 @@ namespace Impression
                         {
                             for (int yStep = 0; yStep < radix; yStep++)
                             {
-                                // The block written here starts radix rows above the bottom edge,
-                                // so it stays inside the image.
-                                SetPixelFast(x + xStep, y0 - radix + yStep, clrTest);
+                                // The block written here ends on the bottom edge, so it covers
+                                // the tested pixel and stays inside the image.
+                                SetPixelFast(x + xStep, y0 - radix + 1 + yStep, clrTest);
                             }
                         }
                     }
@@ -846,9 +846,9 @@ namespace Impression
                         {
                             for (int yStep = 0; yStep < radix; yStep++)
                             {
-                                // The block starts radix columns left of the right edge, so x0 -
-                                // radix + xStep never passes Width - 1.
-                                SetPixelFast(x0 - radix + xStep, y + yStep, clrTest);
+                                // The block ends on the right edge, so it covers the tested
+                                // pixel and x0 - radix + 1 + xStep never passes Width - 1.
+                                SetPixelFast(x0 - radix + 1 + xStep, y + yStep, clrTest);
                             }
                         }
                     }

@@ -238,7 +238,7 @@ namespace Impression
                     neighbours[1] = GetPixelFast(x - radix, y + radix);
                     neighbours[2] = GetPixelFast(x + radix, y - radix);
                     neighbours[3] = GetPixelFast(x + radix, y + radix);
-                    neighbours[4] = GetPixelFast(x + radix, y);
+                    neighbours[4] = GetPixelFast(x, y - radix);
                     neighbours[5] = GetPixelFast(x - radix, y);
                     neighbours[6] = GetPixelFast(x, y + 2 * radix);
                     bool allSame = true;
@@ -326,9 +326,9 @@ namespace Impression
                     Color current = GetPixelFast(x, y);
                     Color[] neighbours = new Color[8];
                     neighbours[0] = GetPixelFast(x + 2 * radix, y);
-                    neighbours[1] = GetPixelFast(x, y + radix);
+                    neighbours[1] = GetPixelFast(x - radix, y + radix);
                     neighbours[2] = GetPixelFast(x, y - radix);
-                    neighbours[3] = GetPixelFast(x + 2 * radix, y + 2 * radix);
+                    neighbours[3] = GetPixelFast(x, y + 2 * radix);
                     neighbours[4] = GetPixelFast(x + radix, y - radix);
                     neighbours[5] = GetPixelFast(x - radix, y);
                     neighbours[6] = GetPixelFast(x + radix, y + 2 * radix);
@@ -557,7 +557,7 @@ namespace Impression
                     neighbours[1] = GetPixelFast(x - radix, y + radix);
                     neighbours[2] = GetPixelFast(x + radix, y - radix);
                     neighbours[3] = GetPixelFast(x + radix, y + radix);
-                    neighbours[4] = GetPixelFast(x + radix, y);
+                    neighbours[4] = GetPixelFast(x, y - radix);
                     neighbours[5] = GetPixelFast(x - radix, y);
                     neighbours[6] = GetPixelFast(x, y + 2 * radix);
                     // Lower L: origin, right, and the cell below the origin.
@@ -632,9 +632,9 @@ namespace Impression
                     Color current = GetPixelFast(x, y);
                     Color[] neighbours = new Color[8];
                     neighbours[0] = GetPixelFast(x + 2 * radix, y);
-                    neighbours[1] = GetPixelFast(x, y + radix);
+                    neighbours[1] = GetPixelFast(x - radix, y + radix);
                     neighbours[2] = GetPixelFast(x, y - radix);
-                    neighbours[3] = GetPixelFast(x + 2 * radix, y + 2 * radix);
+                    neighbours[3] = GetPixelFast(x, y + 2 * radix);
                     neighbours[4] = GetPixelFast(x + radix, y - radix);
                     neighbours[5] = GetPixelFast(x - radix, y);
                     neighbours[6] = GetPixelFast(x + radix, y + 2 * radix);
@@ -759,8 +759,8 @@ namespace Impression
 
             // Bottom edge
             row = height - 1;
-            // Row height - 1 is sampled for the test, but the write below covers rows row - radix
-            // to row - 1. Example: height 100, radix 3 writes rows 96 to 98.
+            // Row height - 1 is sampled for the test, and the write below covers rows row - radix
+            // + 1 to row. Example: height 100, radix 3 writes rows 97 to 99.
             for (int x = radix; x < width - radix; x++)
             {
                 Color current = GetPixelFast(x, row);
@@ -773,7 +773,7 @@ namespace Impression
                     {
                         for (int dy = 0; dy < radix; dy++)
                         {
-                            SetPixelFast(x + dx, row - radix + dy, right);
+                            SetPixelFast(x + dx, row - radix + 1 + dy, right);
                         }
                     }
                 }
@@ -802,8 +802,8 @@ namespace Impression
 
             // Right edge
             column = width - 1;
-            // Column width - 1 is sampled; the block written covers columns width - 1 - radix to
-            // width - 2.
+            // Column width - 1 is sampled; the block written covers columns width - radix to
+            // width - 1.
             for (int y = radix; y < height - radix; y++)
             {
                 Color current = GetPixelFast(column, y);
@@ -816,7 +816,7 @@ namespace Impression
                     {
                         for (int dy = 0; dy < radix; dy++)
                         {
-                            SetPixelFast(column - radix + dx, y + dy, left);
+                            SetPixelFast(column - radix + 1 + dx, y + dy, left);
                         }
                     }
                 }

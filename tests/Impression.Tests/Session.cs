@@ -173,6 +173,15 @@ namespace Impression.Tests
             return count;
         }
 
+        /// <summary>The picture is the background colour but for these pixels, which are black.</summary>
+        public void AssertBlackOnly(Color background, params Point[] black)
+        {
+            for (var x = 0; x < Picture.Width; x++)
+                for (var y = 0; y < Picture.Height; y++)
+                    Assert.True(Picture.GetPixel(x, y).ToArgb() == (black.Contains(new Point(x, y)) ? Color.Black : background).ToArgb(),
+                        "pixel " + x + "," + y);
+        }
+
         public void Dispose()
         {
             Form.Close();

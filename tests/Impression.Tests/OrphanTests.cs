@@ -1,0 +1,56 @@
+using System.Drawing;
+using System.Linq;
+using Xunit;
+
+namespace Impression.Tests
+{
+    public class OrphanTests
+    {
+        private static readonly Point[] Square = { new(15, 5), new(16, 5), new(15, 6), new(16, 6) };
+        private static readonly Point[] L = { new(22, 12), new(23, 12), new(22, 13) };
+
+        private static Bitmap Orphans(params Point[] black)
+        {
+            var image = Session.Image(30, 20, Color.White);
+            foreach (var p in black)
+                image.SetPixel(p.X, p.Y, Color.Black);
+            return image;
+        }
+
+        private static void RemoveOrphans(Session s, string size, string criteria)
+        {
+            s.Type("comboBoxOrphanSize", size);
+            s.Type("comboBoxOrphanCriteria", criteria);
+            s.Type("textBoxRadix", "1");
+            s.Click("buttonRemoveOrphans_Click");
+            Assert.Equal("Orphans removed.", s.LastMessage);
+        }
+
+        [Theory]
+        [InlineData("Same")]
+        [InlineData("Different")]
+        public void SizeOneRemovesSinglePixelsInsideAndOnEveryEdge(string criteria)
+        {
+            Session.Run(s =>
+            {
+                var singles = new Point[] { new(5, 5), new(10, 0), new(10, 19), new(0, 10), new(29, 10) };
+                s.Load(Orphans(singles.Concat(Square).Concat(L).ToArray()));
+                RemoveOrphans(s, "1", criteria);
+                s.AssertBlackOnly(Color.White, Square.Concat(L).ToArray());
+            });
+        }
+
+        [Theory]
+        [InlineData("Same")]
+        [InlineData("Different")]
+        public void SizeTwoRemovesSquaresAndLs(string criteria)
+        {
+            Session.Run(s =>
+            {
+                s.Load(Orphans(Square.Concat(L).Concat(new Point[] { new(5, 5), new(6, 14), new(6, 15) }).ToArray()));
+                RemoveOrphans(s, "2", criteria);
+                s.AssertBlackOnly(Color.White);
+            });
+        }
+    }
+}
