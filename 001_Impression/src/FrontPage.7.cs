@@ -152,7 +152,8 @@ namespace Impression
         private int GetColourIndex(Color colour)
         {
             int colourIndex = -1;
-            for (int i = 0; i < dataGridViewImageContours2.RowCount; i++)
+            // The grid's last line is the empty new row, so the loop stops before it.
+            for (int i = 0; i < dataGridViewImageContours2.RowCount - 1; i++)
             {
                 int red = Convert.ToInt32(dataGridViewImageContours2.Rows[i].Cells[1].Value.ToString());
                 int green = Convert.ToInt32(dataGridViewImageContours2.Rows[i].Cells[2].Value.ToString());
@@ -257,10 +258,6 @@ namespace Impression
             region.Colour = GetPixelFast(2, 2);
             region.FindMyRegion(basePtr, stride, width, height, region.Boundary[0]);
 
-            if (smoothingLevel != 0)
-            {
-                region.getAmmendedRegion(region.Boundary, region.Interior, smoothingLevel);
-            }
             myBoundaries.Add(region);
             myInteriors.Add(region.Interior);
 
@@ -275,9 +272,10 @@ namespace Impression
 
             int step = 1; // To speed up processing, can change to 2 to only read every second pixel - might lead to orphaned singles being overlooked
 
-            // Every pixel that no region found so far contains starts a new region. The regions
-            // are searched newest first, and a region is only added after its trace completes, so
-            // myBoundaries grows while this loop runs.
+            // Every pixel that no region found so far contains, or whose innermost containing
+            // region has another colour, starts a new region. The regions are searched newest
+            // first, and a region is only added after its trace completes, so myBoundaries grows
+            // while this loop runs and an enclosed region is found after the one around it.
             for (int xx = 0; xx < width; xx += step)
             {
                 for (int yy = 0; yy < height; yy += step)
@@ -288,17 +286,13 @@ namespace Impression
                     // pointContainedIn only tests regions with at least three boundary points, so
                     // a pixel covered only by a one- or two-point region starts yet another
                     // region.
-                    if (!pointContainedIn(ref myBoundaries, start, ref iRegion))
+                    if (!pointContainedIn(ref myBoundaries, start, ref iRegion) || myBoundaries[iRegion].Colour != GetPixelFast(xx, yy))
                     {
                         region = new MyRegion.MyRegion();
                         region.Colour = GetPixelFast(xx, yy);
                         region.getStartRight(basePtr, stride, width, start);
                         region.moveDirection = 0;
                         region.FindMyRegion(basePtr, stride, width, height, region.Boundary[0]);
-                        if (smoothingLevel != 0)
-                        {
-                            region.getAmmendedRegion(region.Boundary, region.Interior, smoothingLevel);
-                        }
                         myBoundaries.Add(region);
                         myInteriors.Add(region.Interior);
 
@@ -309,6 +303,15 @@ namespace Impression
                         }
                         myBoundaryF.Add(boundaryF);
                     }
+                }
+            }
+            // The outlines are smoothed once every region is traced, so the scan above tests
+            // each pixel against the outlines as traced.
+            if (smoothingLevel != 0)
+            {
+                foreach (var traced in myBoundaries)
+                {
+                    traced.getAmmendedRegion(traced.Boundary, traced.Interior, smoothingLevel);
                 }
             }
             // Plot all boundaries
