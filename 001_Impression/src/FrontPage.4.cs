@@ -687,6 +687,9 @@ namespace Impression
 
                             g.FillClosedCurve(m_drawingBrush, points);
                         }
+
+                        // update picturebox
+                        pictureBoxPallet.Invalidate();
                     }
                 }
             }
@@ -919,8 +922,12 @@ namespace Impression
                     m_bitmap.RotateFlip(
                         System.Drawing.RotateFlipType.Rotate180FlipNone);
                 }
-                // show updated image
+                // show updated image at 1:1, and let the jobs after it start afresh from the
+                // turned picture rather than an older working copy
                 pictureBoxPallet.Image = m_bitmap;
+                pictureBoxPallet.Width = m_bitmap.Width;
+                pictureBoxPallet.Height = m_bitmap.Height;
+                m_newBitmap = null;
                 pictureBoxPallet.Invalidate();
 
                 MessageBox.Show("Rotation done.");

@@ -185,7 +185,7 @@ namespace Impression
                         // later steps always have m_newBitmap.
                         m_newBitmap = new Bitmap(m_bitmap);
                     }
-                    dataGridViewImageContours2.Rows.Clear();
+                    dataGridViewSelectedColours.Rows.Clear();
                     m_colors = new List<Color>();
                     bool gotFullColourList = false;
                     int numberOfColours = 0;
@@ -264,9 +264,9 @@ namespace Impression
                     bool substituteColours = false;
                     substituteColours = checkBoxToPlot.Checked;
                     string strRadix = textBoxRadix.Text;
-                    int orphanRadix = 0;
-                    // An empty radix box gives 0. Text that is not a number throws, and the catch
-                    // below reports it.
+                    int orphanRadix = 1;
+                    // An empty radix box gives 1, as in Remove Orphans. Text that is not a number
+                    // throws, and the catch below reports it.
                     if (!String.IsNullOrWhiteSpace(strRadix))
                     {
                         orphanRadix = Convert.ToInt32(strRadix);

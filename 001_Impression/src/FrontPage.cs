@@ -233,6 +233,7 @@ namespace Impression
                     textBoxFilenameToSave.Text = getRegistryKeyValue(gifferKey, "ImpressionFilenameToSave");
                     comboBoxFileTypeToSave.Text = getRegistryKeyValue(gifferKey, "ImpressionFileTypeToSave");
                     textBoxColourPallet.Text = getRegistryKeyValue(gifferKey, "ImpressionPalletName");
+                    textBoxBespokePalletFile.Text = getRegistryKeyValue(gifferKey, "ImpressionBespokePalletName");
                     textBoxImageWidth.Text = getRegistryKeyValue(gifferKey, "ImpressionImageWidth");
                     textBoxImageHeight.Text = getRegistryKeyValue(gifferKey, "ImpressionImageHeight");
                     textBoxNumberOfColours2.Text = getRegistryKeyValue(gifferKey, "ImpressionNumberOfColours2");
@@ -298,6 +299,9 @@ namespace Impression
                                 // Image.FromFile keeps the file open for as long as the image
                                 // exists, so the loaded file stays locked while m_bitmap holds it.
                                 m_bitmap = (Bitmap) Image.FromFile(textBoxInputFile.Text.Trim());
+                                // The working copy of an earlier picture is dropped, so the jobs
+                                // start afresh from this one, as after the first load.
+                                m_newBitmap = null;
                                 // The orientation is applied to the pixels here, but the tag stays
                                 // in the bitmap's property list, so a viewer that also honours it
                                 // on a saved copy could turn the image a second time.

@@ -37,7 +37,7 @@ namespace Impression.Tests
             thread.Start();
         }
 
-        public readonly FrontPage Form;
+        public FrontPage Form { get; private set; }
         public readonly List<string> Messages = new();
         public readonly string Dir;
 
@@ -46,16 +46,28 @@ namespace Impression.Tests
             Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Impression", false);
             Dir = Path.Combine(Path.GetTempPath(), "impression-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
+            Open();
+        }
+
+        private void Open()
+        {
             Form = new FrontPage();
             Form.Show();
             Application.DoEvents();
+        }
+
+        /// <summary>Closes the window, as a user ends the program, and starts it again.</summary>
+        public void Reopen()
+        {
+            Dispose();
+            Open();
         }
 
         /// <summary>Runs a test on the forms thread with a new, shown FrontPage.</summary>
         public static void Run(Action<Session> test)
         {
             ExceptionDispatchInfo failure = null;
-            using var done = new ManualResetEventSlim();
+            var done = new ManualResetEventSlim();
             work.Add(() =>
             {
                 try
@@ -72,7 +84,7 @@ namespace Impression.Tests
                     done.Set();
                 }
             });
-            done.Wait();
+            Assert.True(done.Wait(TimeSpan.FromMinutes(3)), "the test did not finish: the window hangs");
             failure?.Throw();
         }
 
@@ -101,6 +113,10 @@ namespace Impression.Tests
             timer.Stop();
             SynchronizationContext.SetSynchronizationContext(inner);
         }
+
+        /// <summary>Raises a mouse handler of the picture box with the left button at (x, y).</summary>
+        public void Mouse(string handler, int x, int y, int clicks = 1) =>
+            Raise(handler, new MouseEventArgs(MouseButtons.Left, clicks, x, y, 0));
 
         private void Answer()
         {
