@@ -36,7 +36,7 @@ namespace Impression.Tests
                 s.Tick("dataGridViewColoursFound", Color.Blue, Color.Lime);
                 s.Click("buttonContoursOfSelectedColours_Click");
                 AssertBordersOfBlueAndGreen(s);
-                Assert.Equal(Color.Lime.ToArgb(), s.Picture.GetPixel(54, 30).ToArgb());
+                s.AssertPixel(54, 30, Color.Lime);
             });
         }
 
@@ -68,7 +68,7 @@ namespace Impression.Tests
                 s.Tick("dataGridViewColoursFound", Color.Blue, Color.Lime);
                 s.Click("buttonBoundariesOnly_Click");
                 AssertBordersOfBlueAndGreen(s);
-                Assert.Equal(Color.White.ToArgb(), s.Picture.GetPixel(54, 30).ToArgb());
+                s.AssertPixel(54, 30, Color.White);
             });
         }
 
@@ -107,7 +107,7 @@ namespace Impression.Tests
                 s.Tick("dataGridViewImageContours2", Color.Blue, Color.Lime);
                 s.Click("buttonAddBoundaries_Click");
                 AssertBordersOfBlueAndGreen(s);
-                Assert.Equal(Color.Lime.ToArgb(), s.Picture.GetPixel(54, 30).ToArgb());
+                s.AssertPixel(54, 30, Color.Lime);
             });
         }
 
@@ -121,7 +121,7 @@ namespace Impression.Tests
                 s.Tick("dataGridViewImageContours2", Color.Blue, Color.Lime);
                 s.Click("buttonBoundariesOnly2_Click");
                 AssertBordersOfBlueAndGreen(s);
-                Assert.Equal(Color.White.ToArgb(), s.Picture.GetPixel(54, 30).ToArgb());
+                s.AssertPixel(54, 30, Color.White);
             });
         }
     }

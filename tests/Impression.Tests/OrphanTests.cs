@@ -52,5 +52,24 @@ namespace Impression.Tests
                 s.AssertBlackOnly(Color.White);
             });
         }
+
+        [Fact]
+        public void SizeAboveTwoRecoloursSmallTracedRegions()
+        {
+            Session.Run(s =>
+            {
+                var image = Session.Image(40, 30, Color.White);
+                Session.Fill(image, Color.Black, 5, 5, 3, 3);
+                Session.Fill(image, Color.Black, 20, 5, 12, 12);
+                s.Load(image);
+                s.Type("comboBoxOrphanSize", "3");
+                s.Click("buttonRemoveOrphans_Click");
+                Assert.Equal("Regions must be deliniated if the orphan size is greater than 1.", s.LastMessage);
+                RegionTests.DrawAllBoundaries(s, image, "0");
+                RemoveOrphans(s, "3", "Same");
+                Assert.Equal(new[] { Color.White, Color.White, Color.Black }.Select(c => c.ToArgb()),
+                    RegionTests.Regions(s).Select(r => r.Colour.ToArgb()));
+            });
+        }
     }
 }

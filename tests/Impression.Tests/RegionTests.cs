@@ -19,10 +19,10 @@ namespace Impression.Tests
             return image;
         }
 
-        private static List<MyRegion.MyRegion> Regions(Session s) => s.Field<List<MyRegion.MyRegion>>("myBoundaries");
+        internal static List<MyRegion.MyRegion> Regions(Session s) => s.Field<List<MyRegion.MyRegion>>("myBoundaries");
 
         /// <summary>Loads the image, fills the grids and draws all boundaries in magenta.</summary>
-        private static void DrawAllBoundaries(Session s, Bitmap image, string smoothing)
+        internal static void DrawAllBoundaries(Session s, Bitmap image, string smoothing)
         {
             s.Load(image);
             s.Click("buttonGetColours2_Click");
@@ -57,7 +57,7 @@ namespace Impression.Tests
                 Assert.Equal(expected.Select(c => c.ToArgb()).OrderBy(c => c), colours);
                 Assert.True(Session.Count(s.Picture, Magenta, 44, 18, 20, 24) >= 20, "green's boundary");
                 Assert.True(Session.Count(s.Picture, Magenta, 4, 4, 26, 26) >= 20, "the disc's boundary");
-                Assert.Equal(Color.Lime.ToArgb(), s.Picture.GetPixel(54, 30).ToArgb());
+                s.AssertPixel(54, 30, Color.Lime);
             });
         }
 
@@ -101,9 +101,9 @@ namespace Impression.Tests
                 s.Click("buttonCreateNewRegionsFromCurvyBoundaries_Click");
                 Assert.Equal("Curvy regions created.", s.LastMessage);
                 s.Click("buttonDisplayUsingRegions_Click");
-                Assert.Equal(Color.Lime.ToArgb(), s.Picture.GetPixel(54, 30).ToArgb());
-                Assert.Equal(Color.Red.ToArgb(), s.Picture.GetPixel(17, 17).ToArgb());
-                Assert.Equal(Color.Blue.ToArgb(), s.Picture.GetPixel(46, 20).ToArgb());
+                s.AssertPixel(54, 30, Color.Lime);
+                s.AssertPixel(17, 17, Color.Red);
+                s.AssertPixel(46, 20, Color.Blue);
             });
         }
 
@@ -125,21 +125,12 @@ namespace Impression.Tests
             });
         }
 
-        /// <summary>Red, green and blue bands side by side, none enclosing another.</summary>
-        private static Bitmap Bands()
-        {
-            var image = Session.Image(60, 40, Color.Red);
-            Session.Fill(image, Color.Lime, 20, 0, 20, 40);
-            Session.Fill(image, Color.Blue, 40, 0, 20, 40);
-            return image;
-        }
-
         [Fact]
         public void Method1BuildsTheBlurredFields()
         {
             Session.Run(s =>
             {
-                DrawAllBoundaries(s, Bands(), "0");
+                DrawAllBoundaries(s, StaticAction2Tests.Bands(), "0");
                 s.Click("buttonCalculateRegionFields_Click_1");
                 Assert.Equal("Smoothed regions calculated.", s.LastMessage);
                 var fields = s.Field<int[,]>("smoothedRegions");
@@ -153,7 +144,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                DrawAllBoundaries(s, Bands(), "0");
+                DrawAllBoundaries(s, StaticAction2Tests.Bands(), "0");
                 s.Click("buttonCalculateRegionFields_Click_1");
                 s.Click("buttonFieldsDisplay_1_Click");
                 Assert.Equal("Smoothed regions plotted", s.LastMessage);
@@ -163,5 +154,14 @@ namespace Impression.Tests
                 Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(50, 15).ToArgb());
             });
         }
+
+        [Theory]
+        [InlineData("buttonDisplayUsingRegions_Click", "The underlying image must first be loaded")]
+        [InlineData("buttonCreateNewRegionsFromCurvyBoundaries_Click", "The regions must first be delineiated")]
+        [InlineData("buttonRemoveNarrowBoundaries_Click", "The regions must first be de-lineated.")]
+        [InlineData("buttonAddColourNumbers_Click", "The boundaries must first be numerated.")]
+        [InlineData("buttonCalculateRegionFields_Click_1", "De-lineated regions must first be created.")]
+        [InlineData("buttonFieldsDisplay_1_Click", "A derived bitmap must be created first.")]
+        public void SaysWhatIsMissing(string handler, string message) => Session.Says(handler, message);
     }
 }

@@ -90,6 +90,13 @@ namespace Impression.Tests
 
         public void Click(string handler) => Raise(handler, EventArgs.Empty);
 
+        /// <summary>On a new window, the handler answers with the message.</summary>
+        public static void Says(string handler, string message) => Run(s =>
+        {
+            s.Click(handler);
+            Assert.Equal(message, s.LastMessage);
+        });
+
         /// <summary>Runs the named handler of the form, answering every message box it opens.</summary>
         public void Raise(string handler, EventArgs args)
         {
@@ -177,6 +184,8 @@ namespace Impression.Tests
                 for (var j = y; j < y + height; j++)
                     image.SetPixel(i, j, colour);
         }
+
+        public void AssertPixel(int x, int y, Color colour) => Assert.Equal(colour.ToArgb(), Picture.GetPixel(x, y).ToArgb());
 
         /// <summary>How many pixels of the rectangle have the colour.</summary>
         public static int Count(Bitmap image, Color colour, int x, int y, int width, int height)

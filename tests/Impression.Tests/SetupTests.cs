@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using Xunit;
 
@@ -18,7 +19,7 @@ namespace Impression.Tests
                 Assert.Equal(20, s.Field<PictureBox>("pictureBoxPallet").Height);
                 Assert.Equal("30", s.Field<TextBox>("textBoxImageWidth").Text);
                 Assert.Equal("20", s.Field<TextBox>("textBoxImageHeight").Text);
-                Assert.Equal(Color.Red.ToArgb(), s.Picture.GetPixel(4, 5).ToArgb());
+                s.AssertPixel(4, 5, Color.Red);
             });
         }
 
@@ -44,7 +45,7 @@ namespace Impression.Tests
                 s.Load(Session.Image(30, 20, Color.Blue));
                 s.Click("buttonRemoveOrphans_Click");
                 Assert.Equal(30, s.Picture.Width);
-                Assert.Equal(Color.Blue.ToArgb(), s.Picture.GetPixel(5, 5).ToArgb());
+                s.AssertPixel(5, 5, Color.Blue);
             });
         }
 
@@ -64,6 +65,26 @@ namespace Impression.Tests
                 Assert.Equal("3", s.Field<TextBox>("textBoxRadix").Text);
                 Assert.Equal("180", s.Field<ComboBox>("comboBoxRotationType").Text);
                 Assert.True(s.Form.checkBoxUseRegionColour.Checked);
+            });
+        }
+
+        [Fact]
+        public void LoadAndSetupRefusesMissingPathsAndTheFileToSave()
+        {
+            Session.Run(s =>
+            {
+                var missing = Path.Combine(s.Dir, "missing");
+                s.Type("textBoxArchiveDirectory", missing);
+                s.Type("textBoxInputFile", Path.Combine(s.Dir, "in.png"));
+                s.Type("textBoxFilenameToSave", "out");
+                s.Click("buttonLoadAndSetup_Click");
+                Assert.Equal("The archive directory '" + missing + "' doesn't exist", s.LastMessage);
+                s.Type("textBoxArchiveDirectory", s.Dir);
+                s.Click("buttonLoadAndSetup_Click");
+                Assert.Equal("The file '" + Path.Combine(s.Dir, "in.png") + "' doesn't exist", s.LastMessage);
+                s.Type("textBoxInputFile", Path.Combine(s.Dir, "out.jpg"));
+                s.Click("buttonLoadAndSetup_Click");
+                Assert.Equal("The input file cannot be the same name as the filename to save.", s.LastMessage);
             });
         }
     }
