@@ -72,8 +72,18 @@ namespace Impression.Tests
             {
                 try
                 {
-                    using var session = new Session();
-                    test(session);
+                    var session = new Session();
+                    try
+                    {
+                        test(session);
+                    }
+                    finally
+                    {
+                        // The settings and files the test made go with it.
+                        session.Dispose();
+                        Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Impression", false);
+                        Directory.Delete(session.Dir, true);
+                    }
                 }
                 catch (Exception ex)
                 {
