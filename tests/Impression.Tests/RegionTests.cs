@@ -70,9 +70,7 @@ namespace Impression.Tests
                 DrawAllBoundaries(s, image, "0");
                 s.Click("buttonDisplayUsingRegions_Click");
                 Assert.Equal("All regions plotted", s.LastMessage);
-                for (var x = 0; x < image.Width; x++)
-                    for (var y = 0; y < image.Height; y++)
-                        Assert.True(image.GetPixel(x, y).ToArgb() == s.Picture.GetPixel(x, y).ToArgb(), "pixel " + x + "," + y);
+                Assert.Equal(0, Changed(image, s.Picture, 0, 0, image.Width, image.Height));
             });
         }
 
