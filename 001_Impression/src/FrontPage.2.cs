@@ -279,11 +279,11 @@ namespace Impression
             if (compartmentalise)
             {
                 // Steps in whole blocks and reads i + ii and j + jj up to radix - 1 further on, so
-                // the image width and height must be multiples of radix or the block reads run
-                // past the array.
-                for (int i = 0; i < newBitmap.Width; i += radix)
+                // the blocks stop at the last whole block; pixels beyond it keep their nearest
+                // ticked colour.
+                for (int i = 0; i <= newBitmap.Width - radix; i += radix)
                 {
-                    for (int j = 0; j < newBitmap.Height; j += radix)
+                    for (int j = 0; j <= newBitmap.Height - radix; j += radix)
                     {
                         Color threadColour = Color.White;
                         // Votes are per palette row; a fresh array per block keeps each block's

@@ -418,12 +418,12 @@ namespace Impression
             {
                 float[,] tempMask = new float[width, height];
                 // Averaging works on non-overlapping avSize by avSize blocks. Each block gets its
-                // own mean, so a 3x3 block with 3 set pixels becomes 0.333. The blocks stop one
-                // block short of the right and bottom edges, and those strips are zeroed on every
+                // own mean, so a 3x3 block with 3 set pixels becomes 0.333. The blocks reach the
+                // last whole block; pixels beyond it at the right and bottom are zeroed on every
                 // pass.
-                for (int i = 0; i < width - avSize; i += avSize)
+                for (int i = 0; i <= width - avSize; i += avSize)
                 {
-                    for (int j = 0; j < height - avSize; j += avSize)
+                    for (int j = 0; j <= height - avSize; j += avSize)
                     {
                         float av = 0.0F;
                         for (int k = 0; k < avSize; k++)

@@ -66,12 +66,13 @@ namespace Impression
                             {
                                 for (int y = 0; y < height; y++)
                                 {
-                                    if (bf[x, y] > blendedRegions[x, y])
+                                    if (bf[x, y] >= blendedRegions[x, y])
                                     {
                                         blendedRegions[x, y] = bf[x, y];
                                         // Pixel goes to the boundary whose blurred mask value is
-                                        // strictly highest here; on a tie the earlier boundary
-                                        // index keeps the pixel, so boundary order decides ties.
+                                        // highest here; on a tie the later boundary index takes
+                                        // the pixel, the order in which Display Using Regions
+                                        // paints, so an enclosed region wins over its encloser.
                                         smoothedRegions[x, y] = myb; 
                                     }
                                 }

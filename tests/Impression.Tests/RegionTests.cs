@@ -138,18 +138,22 @@ namespace Impression.Tests
         }
 
         [Fact]
-        public void Method1DisplayPaintsThePictureFromTheFields()
+        public void Method1DisplayPaintsEnclosedRegionsAndTheEdgesInTheirOwnColours()
         {
             Session.Run(s =>
             {
-                DrawAllBoundaries(s, StaticAction2Tests.Bands(), "0");
+                DrawAllBoundaries(s, Scene(), "0");
+                s.Type("textBoxAverageCellSize1", "2");
+                s.Type("textBoxNumberOfIterations1", "2");
                 s.Click("buttonCalculateRegionFields_Click_1");
                 s.Click("buttonFieldsDisplay_1_Click");
                 Assert.Equal("Smoothed regions plotted", s.LastMessage);
                 var picture = (Bitmap)s.Field<PictureBox>("pictureBoxImageEditor").Image;
-                Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(10, 15).ToArgb());
-                Assert.Equal(Color.Lime.ToArgb(), picture.GetPixel(30, 15).ToArgb());
-                Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(50, 15).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(17, 17).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(40, 15).ToArgb());
+                Assert.Equal(Color.Lime.ToArgb(), picture.GetPixel(54, 30).ToArgb());
+                foreach (var p in new[] { new Point(0, 0), new Point(79, 59), new Point(79, 30), new Point(50, 59) })
+                    Assert.Equal(Color.White.ToArgb(), picture.GetPixel(p.X, p.Y).ToArgb());
             });
         }
 

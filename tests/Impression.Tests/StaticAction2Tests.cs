@@ -34,21 +34,37 @@ namespace Impression.Tests
             });
         }
 
+        /// <summary>Loads the bands, ticks every colour and plots them compartmentalised with this radix.</summary>
+        private static void Compartmentalise(Session s, string radix)
+        {
+            s.Load(Bands());
+            s.Click("buttonGetColours2_Click");
+            s.Click("buttonSelectedAllNone2_Click");
+            s.Form.checkBoxCompartmentalise.Checked = true;
+            s.Type("textBoxRadix", radix);
+            s.Click("buttonPlotSelectedColours2_Click");
+            Assert.Equal("Colours plotted.", s.LastMessage);
+        }
+
         [Fact]
         public void CompartmentaliseWithABlankRadixUsesRadixOne()
         {
             Session.Run(s =>
             {
-                var image = Bands();
-                s.Load(image);
-                s.Click("buttonGetColours2_Click");
-                s.Click("buttonSelectedAllNone2_Click");
-                s.Form.checkBoxCompartmentalise.Checked = true;
-                s.Type("textBoxRadix", "");
-                s.Click("buttonPlotSelectedColours2_Click");
-                Assert.Equal("Colours plotted.", s.LastMessage);
+                Compartmentalise(s, "");
                 s.AssertPixel(30, 15, Color.Lime);
                 s.AssertPixel(40, 0, Color.Blue);
+            });
+        }
+
+        [Fact]
+        public void CompartmentaliseWithARadixThatDividesNeitherSidePlotsItsBlocks()
+        {
+            Session.Run(s =>
+            {
+                Compartmentalise(s, "7");
+                s.AssertPixel(20, 3, Color.Red);
+                s.AssertPixel(58, 38, Color.Blue);
             });
         }
 
