@@ -31,8 +31,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                s.Load(Scene());
-                s.Click("buttonFindColours_Click");
+                StaticActionsTests.FoundColours(s, Scene());
                 s.Tick("dataGridViewColoursFound", Color.Blue, Color.Lime);
                 s.Click("buttonContoursOfSelectedColours_Click");
                 AssertBordersOfBlueAndGreen(s);
@@ -47,8 +46,7 @@ namespace Impression.Tests
             {
                 var image = Scene();
                 image.SetPixel(10, 45, Color.Blue);
-                s.Load(image);
-                s.Click("buttonFindColours_Click");
+                StaticActionsTests.FoundColours(s, image);
                 s.Tick("dataGridViewColoursFound", Color.Blue, Color.Lime);
                 s.Form.checkBoxClosedContoursOnly.Checked = true;
                 s.Click("buttonContoursOfSelectedColours_Click");
@@ -63,8 +61,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                s.Load(Scene());
-                s.Click("buttonFindColours_Click");
+                StaticActionsTests.FoundColours(s, Scene());
                 s.Tick("dataGridViewColoursFound", Color.Blue, Color.Lime);
                 s.Click("buttonBoundariesOnly_Click");
                 AssertBordersOfBlueAndGreen(s);
@@ -80,8 +77,7 @@ namespace Impression.Tests
                 var image = Session.Image(80, 60, Color.White);
                 using (var g = Graphics.FromImage(image))
                     g.DrawEllipse(new Pen(Color.Blue, 2), 10, 10, 40, 40);
-                s.Load(image);
-                s.Click("buttonFindColours_Click");
+                StaticActionsTests.FoundColours(s, image);
                 s.Tick("dataGridViewColoursFound", Color.Blue, Color.White);
                 s.Click("buttonBoundariesOnly_Click");
                 // The inner outline, just inside the ring, is drawn in each eighth of the circle.
@@ -102,8 +98,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                s.Load(Scene());
-                s.Click("buttonGetColours2_Click");
+                StaticAction2Tests.GotColours(s, Scene());
                 s.Tick("dataGridViewImageContours2", Color.Blue, Color.Lime);
                 s.Click("buttonAddBoundaries_Click");
                 AssertBordersOfBlueAndGreen(s);
@@ -116,8 +111,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                s.Load(Scene());
-                s.Click("buttonGetColours2_Click");
+                StaticAction2Tests.GotColours(s, Scene());
                 s.Tick("dataGridViewImageContours2", Color.Blue, Color.Lime);
                 s.Click("buttonBoundariesOnly2_Click");
                 AssertBordersOfBlueAndGreen(s);

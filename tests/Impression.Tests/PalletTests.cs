@@ -93,8 +93,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                s.Load(StaticAction2Tests.Bands());
-                s.Click("buttonFindColours_Click");
+                StaticActionsTests.FoundColours(s, StaticAction2Tests.Bands());
                 s.Type("textBoxClickPosX", "50");
                 s.Type("textBoxClickPosY", "15");
                 s.Click("buttonDisplayColour_Click");
@@ -107,8 +106,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                s.Load(Session.Image(60, 40, Color.Black));
-                s.Click("buttonFindColours_Click");
+                StaticActionsTests.FoundColours(s, Session.Image(60, 40, Color.Black));
                 s.Type("textBoxTextToAdd", "42");
                 s.Type("textBoxClickPosX", "30");
                 s.Type("textBoxClickPosY", "10");
@@ -132,8 +130,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                s.Load(Session.Image(30, 30, Color.White));
-                s.Click("buttonFindColours_Click");
+                StaticActionsTests.FoundColours(s, Session.Image(30, 30, Color.White));
                 s.Click("buttonAddBespokeColour_Click");
                 Assert.Equal("1 or more regions must be selected.", s.LastMessage);
                 AddRectangles(s);

@@ -24,8 +24,7 @@ namespace Impression.Tests
         /// <summary>Loads the image, fills the grids and draws all boundaries in magenta.</summary>
         internal static void DrawAllBoundaries(Session s, Bitmap image, string smoothing)
         {
-            s.Load(image);
-            s.Click("buttonGetColours2_Click");
+            StaticAction2Tests.GotColours(s, image);
             s.Type("textBoxBespokeColourR", "255");
             s.Type("textBoxBespokeColourG", "0");
             s.Type("textBoxBespokeColourB", "255");

@@ -25,8 +25,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                s.Load(Bands());
-                s.Click("buttonGetColours2_Click");
+                GotColours(s, Bands());
                 s.Click("buttonGetColours2_Click");
                 Assert.Equal("All colours Found.", s.LastMessage);
                 Assert.Equal(3, Rows(s, "dataGridViewImageContours2"));
@@ -37,8 +36,7 @@ namespace Impression.Tests
         /// <summary>Loads the bands, ticks every colour and plots them compartmentalised with this radix.</summary>
         private static void Compartmentalise(Session s, string radix)
         {
-            s.Load(Bands());
-            s.Click("buttonGetColours2_Click");
+            GotColours(s, Bands());
             s.Click("buttonSelectedAllNone2_Click");
             s.Form.checkBoxCompartmentalise.Checked = true;
             s.Type("textBoxRadix", radix);
@@ -68,7 +66,8 @@ namespace Impression.Tests
             });
         }
 
-        private static void GotColours(Session s, Bitmap image)
+        /// <summary>Loads the image and gets its colours on the Static Action 2 tab.</summary>
+        internal static void GotColours(Session s, Bitmap image)
         {
             s.Load(image);
             s.Click("buttonGetColours2_Click");

@@ -11,11 +11,11 @@ namespace Impression.Tests
         internal static string[] Rows(Session s, string grid) => s.Field<DataGridView>(grid).Rows.Cast<DataGridViewRow>()
             .Where(r => !r.IsNewRow).Select(r => string.Join(",", Enumerable.Range(0, 4).Select(i => r.Cells[i].Value))).ToArray();
 
-        private static Session FoundColours(Session s)
+        /// <summary>Loads the image and finds its colours on the Static Actions tab.</summary>
+        internal static void FoundColours(Session s, Bitmap image)
         {
-            s.Load(StaticAction2Tests.Bands());
+            s.Load(image);
             s.Click("buttonFindColours_Click");
-            return s;
         }
 
         [Fact]
@@ -23,7 +23,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                FoundColours(s);
+                FoundColours(s, StaticAction2Tests.Bands());
                 Assert.Equal("All colours Found.", s.LastMessage);
                 Assert.Equal(new[] { "1,255,0,0", "2,0,255,0", "3,0,0,255" }, Rows(s, "dataGridViewColoursFound"));
             });
@@ -34,7 +34,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                FoundColours(s);
+                FoundColours(s, StaticAction2Tests.Bands());
                 s.Tick("dataGridViewColoursFound", Color.Red);
                 s.Click("buttonPlotSelectedColours_Click");
                 Assert.Equal("2 or more colours must be selected.", s.LastMessage);
@@ -52,7 +52,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                FoundColours(s);
+                FoundColours(s, StaticAction2Tests.Bands());
                 var rows = s.Field<DataGridView>("dataGridViewColoursFound").Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow);
                 s.Click("buttonSelectAll_Click");
                 Assert.All(rows, r => Assert.Equal(true, r.Cells[4].Value));
@@ -66,7 +66,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                FoundColours(s);
+                FoundColours(s, StaticAction2Tests.Bands());
                 var red = s.Field<DataGridView>("dataGridViewColoursFound").Rows[0];
                 red.Cells[2].Value = "255";
                 red.Cells[4].Value = true;
@@ -82,7 +82,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                FoundColours(s);
+                FoundColours(s, StaticAction2Tests.Bands());
                 s.Type("textBoxColourPallet", "pallet.txt");
                 s.Click("buttonSavePallet_Click");
                 Assert.Equal("Palette saved.", s.LastMessage);
@@ -102,8 +102,7 @@ namespace Impression.Tests
         {
             Session.Run(s =>
             {
-                s.Load(BoundaryTests.Scene());
-                s.Click("buttonFindColours_Click");
+                FoundColours(s, BoundaryTests.Scene());
                 s.Tick("dataGridViewColoursFound", Color.Blue, Color.Lime);
                 s.Click("buttonStopContourCreation_Click");
                 s.Click("buttonBoundariesOnly_Click");
