@@ -23,13 +23,19 @@ namespace Impression.Tests
     /// </summary>
     internal sealed class Session : IDisposable
     {
-        private static readonly BlockingCollection<Action> work = new();
+        private static BlockingCollection<Action> work;
+        /// <summary>What the forms thread is doing, for the message of a test that hangs.</summary>
+        private static volatile string doing;
 
-        static Session()
+        static Session() => StartThread();
+
+        /// <summary>Starts a forms thread; one that hangs is left behind, so the tests after it still run.</summary>
+        private static void StartThread()
         {
+            var queue = work = new BlockingCollection<Action>();
             var thread = new Thread(() =>
             {
-                foreach (var action in work.GetConsumingEnumerable())
+                foreach (var action in queue.GetConsumingEnumerable())
                     action();
             });
             thread.IsBackground = true;
@@ -46,11 +52,17 @@ namespace Impression.Tests
             Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Impression", false);
             Dir = Path.Combine(Path.GetTempPath(), "impression-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Dir);
+            // Message boxes are answered from the start, so one from loading or closing the window is too.
+            answering.Tick += (s, e) => Answer();
+            answering.Start();
             Open();
         }
 
+        private readonly System.Windows.Forms.Timer answering = new() { Interval = 20 };
+
         private void Open()
         {
+            doing = "opening the window";
             Form = new FrontPage();
             Form.Show();
             Application.DoEvents();
@@ -73,6 +85,7 @@ namespace Impression.Tests
                 try
                 {
                     var session = new Session();
+                    doing = "in the test";
                     try
                     {
                         test(session);
@@ -81,6 +94,7 @@ namespace Impression.Tests
                     {
                         // The settings and files the test made go with it.
                         session.Dispose();
+                        session.answering.Dispose();
                         Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\Impression", false);
                         Directory.Delete(session.Dir, true);
                     }
@@ -94,7 +108,12 @@ namespace Impression.Tests
                     done.Set();
                 }
             });
-            Assert.True(done.Wait(TimeSpan.FromMinutes(3)), "the test did not finish: the window hangs");
+            if (!done.Wait(TimeSpan.FromMinutes(1)))
+            {
+                var what = doing;
+                StartThread();
+                Assert.Fail("the test did not finish: the window hangs " + what);
+            }
             failure?.Throw();
         }
 
@@ -111,23 +130,21 @@ namespace Impression.Tests
         public void Raise(string handler, EventArgs args)
         {
             var method = typeof(FrontPage).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            using var timer = new System.Windows.Forms.Timer { Interval = 20 };
-            timer.Tick += (s, e) => Answer();
-            timer.Start();
+            doing = "in " + handler;
             // A modal loop can put back a context of its own, so each handler gets a fresh one.
             var inner = SynchronizationContext.Current;
-            var context = new Counting(inner);
+            var context = new Counting();
             SynchronizationContext.SetSynchronizationContext(context);
             method!.Invoke(Form, new object[] { Form, args });
-            var deadline = DateTime.Now.AddMinutes(2);
+            var deadline = DateTime.Now.AddSeconds(30);
             while (context.Pending > 0)
             {
                 Assert.True(DateTime.Now < deadline, handler + " did not finish");
-                Application.DoEvents();
+                // Only what the handler posts runs here, so the picture is not painted while a worker still draws on it.
+                context.RunPosted();
                 Thread.Sleep(5);
             }
             Application.DoEvents();
-            timer.Stop();
             SynchronizationContext.SetSynchronizationContext(inner);
         }
 
@@ -137,7 +154,8 @@ namespace Impression.Tests
 
         private void Answer()
         {
-            foreach (var open in Application.OpenForms.Cast<Form>().Where(f => f != Form).ToList())
+            // The windows of a thread left hanging stay open; only this thread's boxes are answered.
+            foreach (var open in Application.OpenForms.Cast<Form>().Where(f => !(f is FrontPage) && !f.InvokeRequired).ToList())
             {
                 var text = open.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(open);
                 Messages.Add(text as string ?? open.Text);
@@ -219,23 +237,33 @@ namespace Impression.Tests
 
         public void Dispose()
         {
+            doing = "closing the window";
             Form.Close();
             Form.Dispose();
             Application.DoEvents();
         }
 
-        /// <summary>Counts the async void handlers still running.</summary>
+        /// <summary>
+        /// Counts the async void handlers still running and runs what they post on this thread
+        /// (Mono's own context posts to the first forms thread, which may be one left hanging).
+        /// </summary>
         private sealed class Counting : SynchronizationContext
         {
-            private readonly SynchronizationContext inner;
+            private readonly ConcurrentQueue<Action> posted = new();
             public int Pending;
-
-            public Counting(SynchronizationContext inner) => this.inner = inner;
 
             public override void OperationStarted() => Interlocked.Increment(ref Pending);
             public override void OperationCompleted() => Interlocked.Decrement(ref Pending);
-            public override void Post(SendOrPostCallback d, object state) => inner.Post(d, state);
-            public override void Send(SendOrPostCallback d, object state) => inner.Send(d, state);
+            public override void Post(SendOrPostCallback d, object state) => posted.Enqueue(() => d(state));
+
+            public void RunPosted()
+            {
+                while (posted.TryDequeue(out var action))
+                {
+                    SetSynchronizationContext(this);
+                    action();
+                }
+            }
         }
     }
 }
