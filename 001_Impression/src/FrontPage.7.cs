@@ -419,16 +419,18 @@ namespace Impression
                 float[,] tempMask = new float[width, height];
                 // Averaging works on non-overlapping avSize by avSize blocks. Each block gets its
                 // own mean, so a 3x3 block with 3 set pixels becomes 0.333. The blocks reach the
-                // last whole block; pixels beyond it at the right and bottom are zeroed on every
-                // pass.
-                for (int i = 0; i <= width - avSize; i += avSize)
+                // right and bottom edges, where a partial block gets the mean of the pixels it
+                // holds.
+                for (int i = 0; i < width; i += avSize)
                 {
-                    for (int j = 0; j <= height - avSize; j += avSize)
+                    int blockWidth = Math.Min(avSize, width - i);
+                    for (int j = 0; j < height; j += avSize)
                     {
+                        int blockHeight = Math.Min(avSize, height - j);
                         float av = 0.0F;
-                        for (int k = 0; k < avSize; k++)
+                        for (int k = 0; k < blockWidth; k++)
                         {
-                            for (int l = 0; l < avSize; l++)
+                            for (int l = 0; l < blockHeight; l++)
                             {
                                 av += mask[i + k, j + l];
                             }
@@ -436,10 +438,10 @@ namespace Impression
 
                         // avSize must be at least 1. Zero would leave the outer loops never
                         // advancing.
-                        av = av / (avSize * avSize);
-                        for (int k = 0; k < avSize; k++)
+                        av = av / (blockWidth * blockHeight);
+                        for (int k = 0; k < blockWidth; k++)
                         {
-                            for (int l = 0; l < avSize; l++)
+                            for (int l = 0; l < blockHeight; l++)
                             {
                                 tempMask[i + k, j + l] = av;
                             }

@@ -142,16 +142,17 @@ namespace Impression.Tests
             Session.Run(s =>
             {
                 DrawAllBoundaries(s, Scene(), "0");
-                s.Type("textBoxAverageCellSize1", "2");
+                s.Type("textBoxAverageCellSize1", "7");
                 s.Type("textBoxNumberOfIterations1", "2");
                 s.Click("buttonCalculateRegionFields_Click_1");
                 s.Click("buttonFieldsDisplay_1_Click");
                 Assert.Equal("Smoothed regions plotted", s.LastMessage);
                 var picture = (Bitmap)s.Field<PictureBox>("pictureBoxImageEditor").Image;
                 Assert.Equal(Color.Red.ToArgb(), picture.GetPixel(17, 17).ToArgb());
-                Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(40, 15).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), picture.GetPixel(45, 15).ToArgb());
                 Assert.Equal(Color.Lime.ToArgb(), picture.GetPixel(54, 30).ToArgb());
-                foreach (var p in new[] { new Point(0, 0), new Point(79, 59), new Point(79, 30), new Point(50, 59) })
+                foreach (var p in new[] { new Point(0, 0), new Point(79, 0), new Point(0, 59),
+                    new Point(79, 59), new Point(79, 30), new Point(50, 59) })
                     Assert.Equal(Color.White.ToArgb(), picture.GetPixel(p.X, p.Y).ToArgb());
             });
         }
