@@ -126,6 +126,13 @@ namespace Impression
                             }
                             else
                             {
+                                // A new colour after 256 stops the search. After the break, the
+                                // pixels not yet scanned keep index 0 in m_ColourIndex.
+                                if (numColors > 255)  // unlikely
+                                {
+                                    exitLoops = true;
+                                    break;
+                                }
                                 // The new entry's index is the count before Add, so it is
                                 // zero-based; the grids are given Count after Add, so their number
                                 // column is one-based.
@@ -135,13 +142,6 @@ namespace Impression
                                 addRowToVideoFoundFlexGrid(nextColour, m_colors.Count);
                                 addRowToColoursFlexGrid(dataGridViewImageContours2, nextColour, m_colors.Count);
                                 numColors++;
-                                // After the break, the pixels not yet scanned keep index 0 in
-                                // m_ColourIndex.
-                                if (numColors > 255)  // unlikely
-                                {
-                                    exitLoops = true;
-                                    break;
-                                }
                             }
                         }
                         if (exitLoops)

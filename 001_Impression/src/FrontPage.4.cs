@@ -642,19 +642,20 @@ namespace Impression
             {
                 if (isDrawing)
                 {
+                    // e.Location is converted to bitmap coordinates, which differ from it
+                    // whenever the picture is shown scaled.
+                    Point imagePoint = PictureToImageCoordinates(pictureBoxPallet, e.Location);
                     using (Graphics g = Graphics.FromImage(m_newBitmap))
                     {
-                        // e.Location is used as bitmap coordinates with no conversion, which
-                        // matches only when the picture is shown unscaled.
-                        g.DrawLine(m_drawingPen, lastPoint, e.Location);
+                        g.DrawLine(m_drawingPen, lastPoint, imagePoint);
 
-                        m_closedCurve.Add(e.Location);
+                        m_closedCurve.Add(imagePoint);
                     }
 
                     // update picturebox
                     pictureBoxPallet.Invalidate();
 
-                    lastPoint = e.Location;
+                    lastPoint = imagePoint;
                 }
             }
             catch (Exception sException)
@@ -953,12 +954,12 @@ namespace Impression
 
                     pictureBoxPallet.Image = m_newBitmap;
 
-                    // The mouse position is used directly as the pixel position. This is valid
-                    // only while the picture is unscaled; otherwise GetPixel can throw, and the
-                    // message box shows the error.
-                    textBoxBespokeColourR.Text = m_newBitmap.GetPixel(e.Location.X, e.Location.Y).R.ToString();
-                    textBoxBespokeColourG.Text = m_newBitmap.GetPixel(e.Location.X, e.Location.Y).G.ToString();
-                    textBoxBespokeColourB.Text = m_newBitmap.GetPixel(e.Location.X, e.Location.Y).B.ToString();
+                    // The mouse position is converted to the pixel position, which differs from
+                    // it while the picture is scaled.
+                    Point imagePoint = PictureToImageCoordinates(pictureBoxPallet, e.Location);
+                    textBoxBespokeColourR.Text = m_newBitmap.GetPixel(imagePoint.X, imagePoint.Y).R.ToString();
+                    textBoxBespokeColourG.Text = m_newBitmap.GetPixel(imagePoint.X, imagePoint.Y).G.ToString();
+                    textBoxBespokeColourB.Text = m_newBitmap.GetPixel(imagePoint.X, imagePoint.Y).B.ToString();
                 }
             }
             catch (Exception sException)

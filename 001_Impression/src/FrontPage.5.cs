@@ -73,8 +73,11 @@ namespace Impression
                 else
                 {
                     // Every pass after the first reads the previous pass's output, so scale passes
-                    // multiply the size by roughly 2^scale.
+                    // multiply the size by roughly 2^scale. The frames of the pass before are
+                    // released once copied.
+                    oldFrame.Dispose();
                     oldFrame = new Bitmap(upscaledFrame);
+                    upscaledFrame.Dispose();
                     upscaledFrame = new Bitmap((oldFrame.Width - 2) * 2, (oldFrame.Height - 2) * 2);
                 }
                 // ignores the edges to avoid a null exception
@@ -106,6 +109,7 @@ namespace Impression
                     }
                 }
             }
+            oldFrame.Dispose();
         }
 
         void UpscaleFrameSetColour(Bitmap inputFrame, ref Bitmap upscaledFrame, int scale, List<Color> colours)
@@ -124,7 +128,10 @@ namespace Impression
                 }
                 else
                 {
+                    // The frames of the pass before are released once copied.
+                    oldFrame.Dispose();
                     oldFrame = new Bitmap(upscaledFrame);
+                    upscaledFrame.Dispose();
                     upscaledFrame = new Bitmap((oldFrame.Width - 2) * 2, (oldFrame.Height - 2) * 2);
                 }
                 // write the colours out to a simple array
@@ -163,6 +170,7 @@ namespace Impression
                     }
                 }
             }
+            oldFrame.Dispose();
         }
         #endregion
 
@@ -205,19 +213,19 @@ namespace Impression
                             }
                             else
                             {
+                                // The search stops at a new colour once 256 colours are held.
+                                // Pixels not yet visited keep index 0 in m_ColourIndex.
+                                if (numberOfColours > 255)
+                                {
+                                    gotFullColourList = true;
+                                    break;
+                                }
                                 // store a new colour index for this pixel and add a new colour entry
                                 m_ColourIndex[i, j] = m_colors.Count;
                                 m_colors.Add(clr);
                                 addRowToColoursFlexGrid(dataGridViewImageContours2, clr, m_colors.Count);
                                 addRowToColoursFlexGrid(dataGridViewSelectedColours, clr, m_colors.Count);
                                 numberOfColours++;
-                                // The search stops once 256 colours are held. Pixels not yet
-                                // visited keep index 0 in m_ColourIndex.
-                                if (numberOfColours > 255)
-                                {
-                                    gotFullColourList = true;
-                                    break;
-                                }
                             }
                         }
                         if (gotFullColourList)
@@ -382,10 +390,10 @@ namespace Impression
                     string file = fileType;
 
                     string fileLocation = System.IO.Path.Combine(gg, file);
-                    System.IO.StreamWriter fileWriter = null;
                     // The StreamWriter constructor either returns an object or throws, and a throw
-                    // ends up in the catch below.
-                    fileWriter = new System.IO.StreamWriter(fileLocation, false);
+                    // ends up in the catch below, as does a cell that is not a number, after the
+                    // using declaration has closed the file.
+                    using System.IO.StreamWriter fileWriter = new System.IO.StreamWriter(fileLocation, false);
                     if (fileWriter != null)
                     {
                         string strLine = "";
@@ -547,10 +555,14 @@ namespace Impression
                                 selected.Add(i);
                             }
                         }
-                        Contour contour = new Contour(m_bitmap.Width, m_bitmap.Height, selected, m_ColourIndex, 0);
-                        // The lambda captures the field by ref, so AddContours works on
-                        // m_newBitmap itself. The image is only shown after the await returns.
-                        await System.Threading.Tasks.Task.Run(() => AddContours(ref m_newBitmap, contour, boundaryColour));
+                        // The contour takes the size of m_ColourIndex, which is the size of the
+                        // bitmap the colours were got from, even after a resize.
+                        Contour contour = new Contour(m_ColourIndex.GetLength(0), m_ColourIndex.GetLength(1), selected, m_ColourIndex, 0);
+                        // AddContours works on a copy of m_newBitmap, so the picture box can paint
+                        // and use m_newBitmap meanwhile. The copy is shown after the await returns.
+                        Bitmap contourBitmap = new Bitmap(m_newBitmap);
+                        await System.Threading.Tasks.Task.Run(() => AddContours(ref contourBitmap, contour, boundaryColour));
+                        m_newBitmap = contourBitmap;
                         if (m_stopCreation)
                         {
                             // The flag is reset here so the next run is not stopped straight away.

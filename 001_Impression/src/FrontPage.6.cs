@@ -981,9 +981,12 @@ namespace Impression
                 int width = m_newBitmap.Width;
                 int height = m_newBitmap.Height;
                 Rectangle rect = new Rectangle(0, 0, width, height);
-                // Locking as Format32bppArgb guarantees the 4-byte B, G, R, A layout that the
-                // pointer helpers assume, whatever the bitmap's own format.
-                BitmapData bmpData = m_newBitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+                // A copy is locked, so the shown m_newBitmap can still be painted, and a second
+                // run started meanwhile locks a copy of its own. Locking as Format32bppArgb
+                // guarantees the 4-byte B, G, R, A layout that the pointer helpers assume,
+                // whatever the bitmap's own format.
+                Bitmap orphanBitmap = new Bitmap(m_newBitmap);
+                BitmapData bmpData = orphanBitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
                 try
                 {
                     nint scan0 = bmpData.Scan0;
@@ -997,10 +1000,10 @@ namespace Impression
                 {
                     // Unlocks in finally, so the bitmap is released even if the worker throws. It
                     // must be unlocked before being shown or used by GetPixel.
-                    m_newBitmap.UnlockBits(bmpData);
+                    orphanBitmap.UnlockBits(bmpData);
                 }
-                // The same Bitmap instance is assigned again, so Invalidate is called to force a
-                // repaint.
+                // The edited copy becomes the working bitmap and is shown.
+                m_newBitmap = orphanBitmap;
                 pictureBoxPallet.Image = m_newBitmap;
                 pictureBoxPallet.Invalidate();
                 MessageBox.Show("Orphans removed.");

@@ -26,11 +26,11 @@ namespace Impression
                     int sr = 255;
                     int sg = 255;
                     int sb = 255;
-                    // TryParse writes 0 when it fails, so a blank or non-numeric box gives 0, not
-                    // the 255 set above. Values outside 0 to 255 make FromArgb throw.
-                    Int32.TryParse(textBoxSubstituteColourR.Text.Trim(), out sr);
-                    Int32.TryParse(textBoxSubstituteColourG.Text.Trim(), out sg);
-                    Int32.TryParse(textBoxSubstituteColourB.Text.Trim(), out sb);
+                    // TryParse writes 0 when it fails, so a blank or non-numeric box is set back
+                    // to the 255 above. Values outside 0 to 255 make FromArgb throw.
+                    if (!Int32.TryParse(textBoxSubstituteColourR.Text.Trim(), out sr)) sr = 255;
+                    if (!Int32.TryParse(textBoxSubstituteColourG.Text.Trim(), out sg)) sg = 255;
+                    if (!Int32.TryParse(textBoxSubstituteColourB.Text.Trim(), out sb)) sb = 255;
                     Color substituteColour = Color.FromArgb(sr, sg, sb);
                     if (m_newBitmap == null)
                     {
@@ -586,6 +586,10 @@ namespace Impression
                     int height = m_newBitmap.Height;
 
                     Rectangle rect = new Rectangle(0, 0, width, height);
+                    // The picture box lets go of its picture while the bitmap is locked, as in
+                    // Draw All Boundaries, and shows it again once the bitmap is unlocked.
+                    Image shownImage = pictureBoxPallet.Image;
+                    pictureBoxPallet.Image = null;
                     BitmapData bmpData = m_newBitmap.LockBits(rect, ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 
                     try
@@ -601,6 +605,7 @@ namespace Impression
                     finally
                     {
                         m_newBitmap.UnlockBits(bmpData);
+                        pictureBoxPallet.Image = shownImage;
                     }
                     MessageBox.Show("Curvy regions created.");
                 }
@@ -662,12 +667,14 @@ namespace Impression
                                         // larger than the shorter side of the region.
                                         if (Math.Min(wordWidth, wordHeight) > minRegionDim)
                                         {
+                                            fo.Dispose();
                                             fo = new Font("Arial", 6);
                                             stringSize = g.MeasureString(textToPlot, fo);
                                             wordWidth = stringSize.Width;
                                             wordHeight = stringSize.Height;
                                             if (Math.Min(wordWidth, wordHeight) > minRegionDim)
                                             {
+                                                fo.Dispose();
                                                 fo = new Font("Arial", 5);
                                                 stringSize = g.MeasureString(textToPlot, fo);
                                                 wordWidth = stringSize.Width;
@@ -678,6 +685,7 @@ namespace Impression
                                                 // After dropping to size 4 the text is not measured
                                                 // again, so wordWidth and wordHeight still hold the
                                                 // size 5 measurement used for centring below.
+                                                fo.Dispose();
                                                 fo = new Font("Arial", 4);
                                             }
                                         }
@@ -704,6 +712,7 @@ namespace Impression
                                         cX2 = Math.Max(0, cX2);
                                         cY3 = Math.Max(0, cY3);
                                         g.DrawString(textToPlot, fo, b, new Point((int)cX2, (int)cY3));
+                                        fo.Dispose();
                                     }
                                 }
                             }
@@ -764,12 +773,12 @@ namespace Impression
                             }
                         }
                         // The working bitmap is replaced with a blank white image the size of
-                        // m_bitmap, so everything drawn earlier on it is discarded before the
-                        // contours are added.
-                        m_newBitmap = new Bitmap(m_bitmap.Width, m_bitmap.Height);
-                        for (int i = 0; i < m_bitmap.Width; i++)
+                        // m_ColourIndex, so everything drawn earlier on it is discarded before the
+                        // contours are added, and a resized image keeps its size.
+                        m_newBitmap = new Bitmap(m_ColourIndex.GetLength(0), m_ColourIndex.GetLength(1));
+                        for (int i = 0; i < m_newBitmap.Width; i++)
                         {
-                            for (int j = 0; j < m_bitmap.Height; j++)
+                            for (int j = 0; j < m_newBitmap.Height; j++)
                             {
                                 m_newBitmap.SetPixel(i, j, Color.White);
                             }
@@ -830,12 +839,12 @@ namespace Impression
                 {
                     // The box holds the total number of colours, and the loop runs from 0 to
                     // numSteps inclusive, so numSteps is one less than the total. A value of 1
-                    // makes numSteps 0, and 0 divided by 0 gives NaN in the index calculation.
+                    // makes numSteps 0; the divisor is then 1, so the one colour is black.
                     numSteps = Convert.ToInt32(c) - 1;
                 }
                 for (int i = 0; i <= numSteps; i++)
                 {
-                    int index = (int)(((double)(i) / (double)numSteps) * lim2);
+                    int index = (int)(((double)(i) / (double)Math.Max(numSteps, 1)) * lim2);
                     if (index <= lim1)
                     {
                         red = index;
@@ -1024,7 +1033,7 @@ namespace Impression
             using (Graphics g = Graphics.FromImage(m_newBitmap))
             {
                 string testString = "22";
-                Font fo = new Font("Arial", 5);
+                using Font fo = new Font("Arial", 5);
                 SizeF stringSize = g.MeasureString(testString, fo);
                 float minLengthNumbersCanBePlotted = (float)Math.Min(stringSize.Width, stringSize.Height);
             }
@@ -1071,8 +1080,9 @@ namespace Impression
 
                 if (myBoundaries.Count > 0)
                 {
-                    // RemoveNarrowBoundaries runs off the UI thread while m_newBitmap is shown in
-                    // the picture box, and it opens a Graphics on that same bitmap.
+                    // RemoveNarrowBoundaries runs off the UI thread and opens a Graphics on
+                    // m_newBitmap, so the picture box lets go of that bitmap until it is done.
+                    pictureBoxPallet.Image = null;
                     await Task.Run(() =>
                     {
                         RemoveNarrowBoundaries(radix, orphanSize);

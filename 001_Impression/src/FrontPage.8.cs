@@ -56,9 +56,9 @@ namespace Impression
 
                     for (int myb = 0; myb < myBoundaries.Count; myb++)
                     {
-                        // With fewer than three boundaries no mask is built, smoothedRegions stays
-                        // all zero and every pixel later paints with boundary 0's colour.
-                        if (myBoundaries.Count >= 3)
+                        // Every boundary builds its mask, so one or two boundaries are also
+                        // fields of their own.
+                        if (myBoundaries.Count > 0)
                         {
                             var bf = BuildAndBlurMask(myb, numberOfIterations, averageCellSize, m_newBitmap.Width, m_newBitmap.Height);
 

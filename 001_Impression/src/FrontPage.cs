@@ -178,6 +178,7 @@ namespace Impression
                     setRegistryKeyValue(ref gifferKey, "ImpressionSubstituteColourG", textBoxSubstituteColourG.Text.Trim());
                     setRegistryKeyValue(ref gifferKey, "ImpressionSubstituteColourB", textBoxSubstituteColourB.Text.Trim());
                     setRegistryKeyValue(ref gifferKey, "ImpressionRotationType", comboBoxRotationType.Text.Trim());
+                    gifferKey.Close();
                 }
 
                 // The playback thread is aborted so it does not keep the process alive after the
@@ -222,7 +223,7 @@ namespace Impression
             {
                 // OpenSubKey returns null on the first run, before any settings exist, and every
                 // field then keeps its designer default.
-                var gifferKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Impression");
+                using var gifferKey = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Impression");
                 var param = "";
                 if (gifferKey != null)
                 {
@@ -438,13 +439,13 @@ namespace Impression
         {
             // does not have the colour number directly above or directly below or to the left or the right
             var isOrphan = true;
-            // The loop stops at the first channel whose index differs from any of the four direct
-            // neighbours, so the result is true only when all three channels match all four
-            // neighbours. The caller must keep m and n at least one cell away from every edge or
-            // the lookup goes out of range.
+            // The loop stops at the first channel whose index matches any of the four direct
+            // neighbours, as isOrphan_2 does, so the result is true only when every channel
+            // differs from all four neighbours. The caller must keep m and n at least one cell
+            // away from every edge or the lookup goes out of range.
             for (var s = 0; s < 3; s++)
-                if (colourIndex[m, n, s] != colourIndex[m - 1, n, s] || colourIndex[m, n, s] != colourIndex[m + 1, n, s] ||
-                    colourIndex[m, n, s] != colourIndex[m, n - 1, s] || colourIndex[m, n, s] != colourIndex[m, n + 1, s])
+                if (colourIndex[m, n, s] == colourIndex[m - 1, n, s] || colourIndex[m, n, s] == colourIndex[m + 1, n, s] ||
+                    colourIndex[m, n, s] == colourIndex[m, n - 1, s] || colourIndex[m, n, s] == colourIndex[m, n + 1, s])
                 {
                     isOrphan = false;
                     break;

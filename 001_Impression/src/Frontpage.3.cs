@@ -143,8 +143,11 @@ namespace Impression
 
                         //m_ColourIndex - int[,] contains the colour index at each co-ordinate
                         Contour contour = new Contour(m_bitmap.Width, m_bitmap.Height, colourIndexToFilter, m_ColourIndex, 0);
-                        // Create the contours here....
-                        await Task.Run(() => AddContours_withParameters(ref m_newBitmap, contour, boundaryColour, onlyClosedContours, minContourSize, closureThreshold));
+                        // Create the contours here.... The worker draws on a copy, so the picture
+                        // box can paint and use m_newBitmap meanwhile; the copy replaces it after.
+                        Bitmap contourBitmap = new Bitmap(m_newBitmap);
+                        await Task.Run(() => AddContours_withParameters(ref contourBitmap, contour, boundaryColour, onlyClosedContours, minContourSize, closureThreshold));
+                        m_newBitmap = contourBitmap;
 
                         if (m_stopCreation == true)
                         {
@@ -308,10 +311,10 @@ namespace Impression
                     // Path.Combine returns the file part unchanged when it is already rooted. A
                     // full path chosen in the dialog therefore ignores the archive directory.
                     string combined = Path.Combine(fservice, constraints);
-                    StreamWriter outputFile = null;
                     // The file is overwritten rather than appended to. If the constructor fails it
-                    // throws, so the null check below never fires.
-                    outputFile = new StreamWriter(combined, false);
+                    // throws, so the null check below never fires. The using declaration closes
+                    // the file even when a cell's text is not a number.
+                    using StreamWriter outputFile = new StreamWriter(combined, false);
                     if (outputFile != null)
                     {
                         string lineToFile = "";
@@ -357,8 +360,6 @@ namespace Impression
                             lineToFile = (i + 1).ToString() + "," + cellValue[0].ToString() + "," + cellValue[1].ToString() + "," + cellValue[2].ToString();
                             outputFile.WriteLine(lineToFile);
                         }
-                        // Close is skipped if an exception is thrown part way through, which
-                        // leaves the file handle open.
                         outputFile.Close();
                         MessageBox.Show("Palette saved.");
                     }
@@ -737,8 +738,7 @@ namespace Impression
                     string fservice = dir;
                     string constraints = file;
                     string combined = Path.Combine(fservice, constraints);
-                    StreamWriter outputFile = null;
-                    outputFile = new StreamWriter(combined, false);
+                    using StreamWriter outputFile = new StreamWriter(combined, false);
 
                     if (outputFile != null)
                     {
@@ -1093,24 +1093,25 @@ namespace Impression
                             m_drawingBrush = new SolidBrush(Color.FromArgb(r, g, b));
 
                             m_closedCurve = new List<PointF>();
-                            // Stores the control coordinates from e.Location, not image
-                            // coordinates. These differ whenever the picture box scales or offsets
-                            // the image.
-                            m_closedCurve.Add(e.Location);
-                              textBoxClickPosX.Text = e.Location.X.ToString();
-                              textBoxClickPosY.Text = e.Location.Y.ToString();
-                            lastPoint = e.Location;
+                            // Stores image coordinates, which differ from e.Location whenever the
+                            // picture box scales the image.
+                            Point imagePoint = PictureToImageCoordinates(pictureBoxPallet, e.Location);
+                            m_closedCurve.Add(imagePoint);
+                              textBoxClickPosX.Text = imagePoint.X.ToString();
+                              textBoxClickPosY.Text = imagePoint.Y.ToString();
+                            lastPoint = imagePoint;
                             isDrawing = true;
                         }
                     }
 
                     else
                     {
-                        // This also uses e.Location directly, without converting to image
-                        // coordinates. A click outside the bitmap makes GetPixel throw.
-                        int r = m_newBitmap.GetPixel(e.Location.X, e.Location.Y).R;
-                        int g = m_newBitmap.GetPixel(e.Location.X, e.Location.Y).G;
-                        int b = m_newBitmap.GetPixel(e.Location.X, e.Location.Y).B;
+                        // The click is converted to image coordinates, as for a region
+                        // boundary. A click outside the bitmap makes GetPixel throw.
+                        Point imagePoint = PictureToImageCoordinates(pictureBoxPallet, e.Location);
+                        int r = m_newBitmap.GetPixel(imagePoint.X, imagePoint.Y).R;
+                        int g = m_newBitmap.GetPixel(imagePoint.X, imagePoint.Y).G;
+                        int b = m_newBitmap.GetPixel(imagePoint.X, imagePoint.Y).B;
 
                         textBoxBespokeColourR.Text = r.ToString();
                         textBoxBespokeColourG.Text = g.ToString();

@@ -106,6 +106,26 @@ namespace Impression.Tests
             });
         }
 
+        [Theory]
+        [InlineData("buttonAddBoundaries_Click")]
+        [InlineData("buttonBoundariesOnly2_Click")]
+        public void BoundariesOnStaticAction2FollowAResizedPicture(string handler)
+        {
+            Session.Run(s =>
+            {
+                s.Load(Scene());
+                s.Type("textBoxResizeWidth2", "160");
+                s.Type("textBoxResizeHeight2", "120");
+                s.Click("buttonResize2_Click");
+                s.Click("buttonGetColours2_Click");
+                s.Tick("dataGridViewImageContours2", Color.Blue, Color.Lime);
+                s.Click(handler);
+                Assert.Equal("Contours plotted.", s.LastMessage);
+                Assert.Equal(new Size(160, 120), s.Picture.Size);
+                Assert.True(Session.Count(s.Picture, Color.Black, 88, 48, 8, 24) >= 10, "blue | green");
+            });
+        }
+
         [Fact]
         public void BoundariesOnlyOnStaticAction2()
         {

@@ -17,13 +17,13 @@ namespace Impression.Tests
             return image;
         }
 
-        private static void RemoveOrphans(Session s, string size, string criteria)
+        private static void RemoveOrphans(Session s, string size, string criteria, int clicks = 1)
         {
             s.Type("comboBoxOrphanSize", size);
             s.Type("comboBoxOrphanCriteria", criteria);
             s.Type("textBoxRadix", "1");
-            s.Click("buttonRemoveOrphans_Click");
-            Assert.Equal("Orphans removed.", s.LastMessage);
+            s.Click("buttonRemoveOrphans_Click", clicks);
+            Assert.Equal(Enumerable.Repeat("Orphans removed.", clicks), s.Messages.Skip(s.Messages.Count - clicks));
         }
 
         [Theory]
@@ -49,6 +49,17 @@ namespace Impression.Tests
             {
                 s.Load(Orphans(Square.Concat(L).Concat(new Point[] { new(5, 5), new(6, 14), new(6, 15) }).ToArray()));
                 RemoveOrphans(s, "2", criteria);
+                s.AssertBlackOnly(Color.White);
+            });
+        }
+
+        [Fact]
+        public void ClickedAgainWhileRunningBothRunsRemoveTheOrphans()
+        {
+            Session.Run(s =>
+            {
+                s.Load(Orphans(new Point(5, 5)));
+                RemoveOrphans(s, "1", "Same", 2);
                 s.AssertBlackOnly(Color.White);
             });
         }

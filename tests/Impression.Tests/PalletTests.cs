@@ -41,15 +41,21 @@ namespace Impression.Tests
 
         private static string[] Colour(Session s) => new[] { "R", "G", "B" }.Select(c => s.Field<TextBox>("textBoxBespokeColour" + c).Text).ToArray();
 
+        /// <summary>Loads the bands and shows them stretched to twice their size.</summary>
+        private static void LoadStretched(Session s)
+        {
+            s.Load(StaticAction2Tests.Bands());
+            s.Type("textBoxImageWidth", "120");
+            s.Type("textBoxImageHeight", "80");
+            s.Click("buttonResize_Click");
+        }
+
         [Fact]
         public void ResizeSetsTheBoxAndSaveWritesThePicture()
         {
             Session.Run(s =>
             {
-                s.Load(StaticAction2Tests.Bands());
-                s.Type("textBoxImageWidth", "120");
-                s.Type("textBoxImageHeight", "80");
-                s.Click("buttonResize_Click");
+                LoadStretched(s);
                 Assert.Equal(new Size(120, 80), s.Field<PictureBox>("pictureBoxPallet").Size);
                 s.Form.comboBoxFileTypeToSave.Text = ".png";
                 s.Click("buttonSave_Click");
@@ -85,6 +91,29 @@ namespace Impression.Tests
                 s.Load(StaticAction2Tests.Bands());
                 s.Mouse("pictureBoxPallet_MouseDoubleClick", 30, 15, 2);
                 Assert.Equal(new[] { "0", "255", "0" }, Colour(s));
+            });
+        }
+
+        [Fact]
+        public void ClicksOnAStretchedPictureTakeThePixelUnderTheCursor()
+        {
+            Session.Run(s =>
+            {
+                LoadStretched(s);
+                s.Click("buttonStartDraw_Click");
+                s.Mouse("pictureBoxPallet_MouseDown", 100, 30);
+                Assert.Equal(new[] { "0", "0", "255" }, Colour(s));
+                s.Click("buttonEndDraw_Click");
+                s.Mouse("pictureBoxPallet_MouseDoubleClick", 60, 30, 2);
+                Assert.Equal(new[] { "0", "255", "0" }, Colour(s));
+                s.Mouse("pictureBoxPallet_MouseDown", 10, 10);
+                s.Mouse("pictureBoxPallet_MouseMove", 110, 10);
+                s.Mouse("pictureBoxPallet_MouseMove", 110, 70);
+                s.Mouse("pictureBoxPallet_MouseMove", 10, 70);
+                s.Mouse("pictureBoxPallet_MouseUp", 10, 70);
+                Assert.Equal("5", s.Field<TextBox>("textBoxClickPosX").Text);
+                s.AssertPixel(7, 7, Color.Lime);
+                s.AssertPixel(58, 38, Color.Blue);
             });
         }
 

@@ -133,6 +133,14 @@ namespace Impression.Tests
                 var fields = s.Field<int[,]>("smoothedRegions");
                 Assert.Equal(Color.Lime.ToArgb(), Regions(s)[fields[30, 15]].Colour.ToArgb());
                 Assert.Equal(Color.Blue.ToArgb(), Regions(s)[fields[50, 15]].Colour.ToArgb());
+                // Two regions have fields of their own too.
+                var two = Session.Image(40, 30, Color.White);
+                Session.Fill(two, Color.Blue, 10, 10, 20, 10);
+                DrawAllBoundaries(s, two, "0");
+                s.Click("buttonCalculateRegionFields_Click_1");
+                fields = s.Field<int[,]>("smoothedRegions");
+                Assert.Equal(Color.Blue.ToArgb(), Regions(s)[fields[20, 15]].Colour.ToArgb());
+                Assert.Equal(Color.White.ToArgb(), Regions(s)[fields[2, 2]].Colour.ToArgb());
             });
         }
 

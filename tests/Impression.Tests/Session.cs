@@ -117,7 +117,8 @@ namespace Impression.Tests
             failure?.Throw();
         }
 
-        public void Click(string handler) => Raise(handler, EventArgs.Empty);
+        /// <summary>Clicks the button; clicked more than once, each click comes before the runs end.</summary>
+        public void Click(string handler, int times = 1) => Raise(handler, EventArgs.Empty, times);
 
         /// <summary>On a new window, the handler answers with the message.</summary>
         public static void Says(string handler, string message) => Run(s =>
@@ -127,7 +128,7 @@ namespace Impression.Tests
         });
 
         /// <summary>Runs the named handler of the form, answering every message box it opens.</summary>
-        public void Raise(string handler, EventArgs args)
+        public void Raise(string handler, EventArgs args, int times = 1)
         {
             var method = typeof(FrontPage).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             doing = "in " + handler;
@@ -135,7 +136,8 @@ namespace Impression.Tests
             var inner = SynchronizationContext.Current;
             var context = new Counting();
             SynchronizationContext.SetSynchronizationContext(context);
-            method!.Invoke(Form, new object[] { Form, args });
+            for (var i = 0; i < times; i++)
+                method!.Invoke(Form, new object[] { Form, args });
             var deadline = DateTime.Now.AddSeconds(30);
             while (context.Pending > 0)
             {

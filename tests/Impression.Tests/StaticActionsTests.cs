@@ -29,6 +29,25 @@ namespace Impression.Tests
             });
         }
 
+        [Theory]
+        [InlineData("buttonFindColours_Click", "dataGridViewColoursFound")]
+        [InlineData("buttonGetColours2_Click", "dataGridViewImageContours2")]
+        public void AnImageOfExactly256ColoursHasThemAllFound(string handler, string grid)
+        {
+            Session.Run(s =>
+            {
+                var image = new Bitmap(16, 16);
+                for (var x = 0; x < 16; x++)
+                    for (var y = 0; y < 16; y++)
+                        image.SetPixel(x, y, Color.FromArgb(x * 16, y * 16, 0));
+                s.Load(image);
+                s.Click(handler);
+                Assert.Equal("All colours Found.", s.LastMessage);
+                Assert.Equal(256, Rows(s, grid).Length);
+                Assert.Equal(255, s.Field<int[,]>("m_ColourIndex")[15, 15]);
+            });
+        }
+
         [Fact]
         public void PlotSelectedColoursShowsOnlyTheTickedColours()
         {
