@@ -1040,10 +1040,10 @@ namespace Impression
             for (int iRegion = 0; iRegion < myBoundaries.Count; iRegion++)
             {
                 // Work out whether the region is an 'orphan'
-                int regionLength = (int)(myBoundaries[iRegion].Width / radix);
-                int regionWidth = (int)(myBoundaries[iRegion].Height / radix);
-                if (Math.Max(regionLength, regionWidth) <= orphanSize ||
-                    Math.Min(regionLength, regionWidth) <= 2)
+                int regionWidth = (int)(myBoundaries[iRegion].Width / radix);
+                int regionHeight = (int)(myBoundaries[iRegion].Height / radix);
+                if (Math.Max(regionWidth, regionHeight) <= orphanSize ||
+                    Math.Min(regionWidth, regionHeight) <= 2)
                 {
                     Color colour = myBoundaries[iRegion].Colour;
                     int jStart = -1;

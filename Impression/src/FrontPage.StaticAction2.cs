@@ -21,19 +21,18 @@ namespace Impression
 
         /// <summary>
         /// Shrinks by factor = 2^scale on each side, and integer division drops any remainder. For
-        /// example 1000x600 at scale 2 gives factor 4 and a 250x150 result. Despite their names,
-        /// newRows holds the width and newColumns holds the height.
+        /// example 1000x600 at scale 2 gives factor 4 and a 250x150 result.
         /// </summary>
         void ReduceFrameSetColour(Bitmap inputFrame, ref Bitmap reducedFrame, int scale, List<Color> colours)
         {
             // this function reduces the size of the inputFrame by the scale (2^X)
             // where the new image size is given by the old size divided by 2^X 
             int factor = (int)Math.Pow(2, scale);
-            int newRows = (int)inputFrame.Width / factor;
-            int newColumns = (int)inputFrame.Height / factor;
+            int newWidth = (int)inputFrame.Width / factor;
+            int newHeight = (int)inputFrame.Height / factor;
 
             // create a new bitmap to save the reduced frame
-            reducedFrame = new Bitmap(newRows, newColumns);
+            reducedFrame = new Bitmap(newWidth, newHeight);
 
             // The palette is copied into an array for the per pixel lookup.
             Color[] incolours = new Color[colours.Count];
@@ -41,9 +40,9 @@ namespace Impression
             {
                 incolours[i] = colours[i];
             }
-            for (int x = 0; x < newRows; x++)
+            for (int x = 0; x < newWidth; x++)
             {
-                for (int y = 0; y < newColumns; y++)
+                for (int y = 0; y < newHeight; y++)
                 {
                     // get color of pixel on old[x*factor][y*factor]
                     Color clrTemp = getNewReducedColourSetColour(inputFrame, x, y, factor, incolours);
@@ -383,11 +382,11 @@ namespace Impression
             try
             {
                 string folder = textBoxArchiveDirectory.Text.Trim();
-                string fileType = textBoxPalletFileName.Text.Trim();
-                if (folder != "" && folder != defaultFill && fileType != "" && fileType != defaultFill)
+                string fileName = textBoxPalletFileName.Text.Trim();
+                if (folder != "" && folder != defaultFill && fileName != "" && fileName != defaultFill)
                 {
                     string gg = folder;
-                    string file = fileType;
+                    string file = fileName;
 
                     string fileLocation = System.IO.Path.Combine(gg, file);
                     // The StreamWriter constructor either returns an object or throws, and a throw

@@ -1191,14 +1191,14 @@ namespace Impression
             // scale of 0 gives factor 1, a plain copy.
             int scaleFactor = (int)System.Math.Pow(2, scale);
 
-            int upscaledWidth = inputFrame.Width / scaleFactor;
-            int upscaledHeight = inputFrame.Height / scaleFactor;
+            int reducedWidth = inputFrame.Width / scaleFactor;
+            int reducedHeight = inputFrame.Height / scaleFactor;
 
-            reducedFrame = new Bitmap(upscaledWidth, upscaledHeight);
+            reducedFrame = new Bitmap(reducedWidth, reducedHeight);
 
-            for (int i = 0; i < upscaledWidth; i++)
+            for (int i = 0; i < reducedWidth; i++)
             {
-                for (int j = 0; j < upscaledHeight; j++)
+                for (int j = 0; j < reducedHeight; j++)
                 {
                     Color clr = getNewReducedColour(inputFrame, i, j, scaleFactor);
 
