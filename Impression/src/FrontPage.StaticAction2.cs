@@ -385,10 +385,7 @@ namespace Impression
                 string fileName = textBoxPalletFileName.Text.Trim();
                 if (folder != "" && folder != defaultFill && fileName != "" && fileName != defaultFill)
                 {
-                    string gg = folder;
-                    string file = fileName;
-
-                    string fileLocation = System.IO.Path.Combine(gg, file);
+                    string fileLocation = System.IO.Path.Combine(folder, fileName);
                     // The StreamWriter constructor either returns an object or throws, and a throw
                     // ends up in the catch below, as does a cell that is not a number, after the
                     // using declaration has closed the file.
@@ -460,9 +457,7 @@ namespace Impression
 
                 if (folder != "" && folder != defaultFill && fileName != "" && fileName != defaultFill)
                 {
-                    string str = fileName;
-                    string fpath = folder;
-                    fpath = System.IO.Path.Combine(fpath, str);
+                    string fpath = System.IO.Path.Combine(folder, fileName);
 
                     System.IO.StreamReader file = null;
                     if (System.IO.File.Exists(fpath))

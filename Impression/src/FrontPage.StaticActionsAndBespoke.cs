@@ -306,11 +306,9 @@ namespace Impression
                 // empty entry.
                 if (dir != "" && dir != defaultFill && file != "" && file != defaultFill)
                 {
-                    string fservice = dir;
-                    string constraints = file;
                     // Path.Combine returns the file part unchanged when it is already rooted. A
                     // full path chosen in the dialog therefore ignores the archive directory.
-                    string combined = Path.Combine(fservice, constraints);
+                    string combined = Path.Combine(dir, file);
                     // The file is overwritten rather than appended to. If the constructor fails it
                     // throws, so the null check below never fires. The using declaration closes
                     // the file even when a cell's text is not a number.
@@ -418,13 +416,11 @@ namespace Impression
 
                 if (dir != "" && dir != defaultFill && file != "" && file != defaultFill)
                 {
-                    string constraints = file;
-                    string fservice = dir;
-                    fservice = Path.Combine(fservice, constraints);
+                    string combined = Path.Combine(dir, file);
                     StreamReader sr = null;
-                    if (File.Exists(fservice))
+                    if (File.Exists(combined))
                     {
-                        sr = new StreamReader(fservice);
+                        sr = new StreamReader(combined);
                         if (sr == null)
                         {
                             MessageBox.Show("Could not open file to load.");
@@ -457,7 +453,7 @@ namespace Impression
                     }
                     else
                     {
-                        MessageBox.Show("The file " + fservice + " does not exist");
+                        MessageBox.Show("The file " + combined + " does not exist");
                     }
                 }
                 else
@@ -735,9 +731,7 @@ namespace Impression
 
                 if (dir != "" && dir != defaultFill && file != "" && file != defaultFill)
                 {
-                    string fservice = dir;
-                    string constraints = file;
-                    string combined = Path.Combine(fservice, constraints);
+                    string combined = Path.Combine(dir, file);
                     using StreamWriter outputFile = new StreamWriter(combined, false);
 
                     if (outputFile != null)
@@ -830,13 +824,11 @@ namespace Impression
 
                 if (dir != "" && dir != defaultFill && file != "" && file != defaultFill)
                 {
-                    string constraints = file;
-                    string fservice = dir;
-                    fservice = Path.Combine(fservice, constraints);
+                    string combined = Path.Combine(dir, file);
                     StreamReader sr = null;
-                    if (File.Exists(fservice))
+                    if (File.Exists(combined))
                     {
-                        sr = new StreamReader(fservice);
+                        sr = new StreamReader(combined);
                         if (sr == null)
                         {
                             MessageBox.Show("Could not open file to load.");
@@ -866,7 +858,7 @@ namespace Impression
                     }
                     else
                     {
-                        MessageBox.Show("The file " + fservice + " does not exist");
+                        MessageBox.Show("The file " + combined + " does not exist");
                     }
                 }
                 else
