@@ -207,7 +207,7 @@ namespace Impression
             m_ColourIndex = new int[m_bitmap.Width, m_bitmap.Height];
             // The last grid row is skipped, so only the first Count - 1 rows are candidates as
             // palette entries.
-            int num2 = dataGridViewImageContours2.Rows.Count - 1;
+            int numberOfRows = dataGridViewImageContours2.Rows.Count - 1;
             for (int i = 0; i < newBitmap.Width; i++)
             {
                 for (int j = 0; j < newBitmap.Height; j++)
@@ -225,7 +225,7 @@ namespace Impression
                     // Stays 0 when no row is ticked, so every pixel then maps to row 0 and is
                     // painted black (0, 0, 0).
                     int iColumnIndex = 0;
-                    for (int k = 0; k < num2; k++)
+                    for (int k = 0; k < numberOfRows; k++)
                     {
                         if (Convert.ToBoolean(dataGridViewImageContours2.Rows[k].Cells[4].Value) == true)
                         {
@@ -288,8 +288,8 @@ namespace Impression
                         Color threadColour = Color.White;
                         // Votes are per palette row; a fresh array per block keeps each block's
                         // counts separate.
-                        int[] columnFound = new int[num2];
-                        for (int k = 0; k < num2; k++)
+                        int[] columnFound = new int[numberOfRows];
+                        for (int k = 0; k < numberOfRows; k++)
                         {
                             columnFound[k] = 0;
                         }
@@ -302,7 +302,7 @@ namespace Impression
                         }
                         int max = -1;
                         int column = -1;
-                        for (int k = 0; k < num2; k++)
+                        for (int k = 0; k < numberOfRows; k++)
                         {
                             // Strict greater-than gives a tied vote to the lowest row index.
                             if (columnFound[k] > max)

@@ -1039,17 +1039,17 @@ namespace Impression
                 if (Math.Max(wide, tall) <= orphanSize)
                 {
                     Color ocolor = Color.White;
-                    List<Point> op1 = myBoundaries[k].OuterBoundary;
+                    List<Point> outerBoundary = myBoundaries[k].OuterBoundary;
                     bool allsame = true;
-                    for (int j = 0; j < op1.Count; j++)
+                    for (int j = 0; j < outerBoundary.Count; j++)
                     {
                         // "Same": every outer boundary pixel must equal the first one. Any other
                         // text uses the "Different" test below.
                         if (orphanCriteria == "Same")
                         {
-                            Color color1 = GetPixelFast(op1[j].X, op1[j].Y);
-                            Color c11 = GetPixelFast(op1[0].X, op1[0].Y);
-                            if (color1 == c11)
+                            Color color1 = GetPixelFast(outerBoundary[j].X, outerBoundary[j].Y);
+                            Color firstColour = GetPixelFast(outerBoundary[0].X, outerBoundary[0].Y);
+                            if (color1 == firstColour)
                                 continue;
                             allsame = false;
                             break;
@@ -1058,9 +1058,9 @@ namespace Impression
                         {
                             // "Different": no outer boundary pixel may equal the colour at the
                             // region's first Boundary point.
-                            Color color1 = GetPixelFast(op1[j].X, op1[j].Y);
-                            Color colorr = GetPixelFast(myBoundaries[k].Boundary[0].X, myBoundaries[k].Boundary[0].Y);
-                            if (color1 == colorr)
+                            Color color1 = GetPixelFast(outerBoundary[j].X, outerBoundary[j].Y);
+                            Color regionColour = GetPixelFast(myBoundaries[k].Boundary[0].X, myBoundaries[k].Boundary[0].Y);
+                            if (color1 == regionColour)
                             {
                                 allsame = false;
                                 break;
@@ -1071,7 +1071,7 @@ namespace Impression
                     {
                         // The new colour is the first outer boundary pixel in both modes. Under
                         // "Different" the outer pixels need not agree with each other.
-                        ocolor = GetPixelFast(op1[0].X, op1[0].Y);
+                        ocolor = GetPixelFast(outerBoundary[0].X, outerBoundary[0].Y);
                         if (ocolor != myBoundaries[k].Colour)
                             myBoundaries[k].Colour = ocolor;
                     }

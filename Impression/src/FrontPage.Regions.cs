@@ -129,7 +129,7 @@ namespace Impression
             return result;
         }
 
-        private bool pointContainedIn(ref List<MyRegion.MyRegion> myBoundaries, Point imagePoint_, ref int iRegion)
+        private bool pointContainedIn(ref List<MyRegion.MyRegion> myBoundaries, Point imagePoint, ref int iRegion)
         {
             bool isInsideRegion = false;
             // Regions are searched from the most recently added backwards, and the index of the
@@ -139,7 +139,7 @@ namespace Impression
                 if (myBoundaries[i].Boundary.Count >= 3)
                 {
                     bool foundPoint = false;
-                    if (MyRegion.PolygonContainment.ContainsPoint(myBoundaries[i].Boundary, imagePoint_, out foundPoint))
+                    if (MyRegion.PolygonContainment.ContainsPoint(myBoundaries[i].Boundary, imagePoint, out foundPoint))
                     {
                         iRegion = i;
                         return true;
@@ -693,25 +693,25 @@ namespace Impression
                                         // The label is centred on the region's median point. The
                                         // centroid read above is overwritten before it is used.
                                         cX = myBoundaries[iRegion].Median.X;
-                                        float cY2 = myBoundaries[iRegion].Median.Y;
-                                        float cX2 = cX - wordWidth / 2;
-                                        float cY3 = cY2 - wordHeight / 2;
+                                        float medianY = myBoundaries[iRegion].Median.Y;
+                                        float textX = cX - wordWidth / 2;
+                                        float textY = medianY - wordHeight / 2;
                                         stringSize = g.MeasureString(textToPlot, fo);
                                         // The label is clamped so it fits inside the bitmap. The
                                         // right and bottom edges are handled first, then the left
                                         // and top, so when the text is larger than the image it
                                         // sits at 0.
-                                        if (cX2 + stringSize.Width >= m_newBitmap.Width)
+                                        if (textX + stringSize.Width >= m_newBitmap.Width)
                                         {
-                                            cX2 = (float)m_newBitmap.Width - stringSize.Width - 1;
+                                            textX = (float)m_newBitmap.Width - stringSize.Width - 1;
                                         }
-                                        if (cY3 + stringSize.Height >= m_newBitmap.Height)
+                                        if (textY + stringSize.Height >= m_newBitmap.Height)
                                         {
-                                            cY3 = (float)(m_newBitmap.Height - stringSize.Height) - 1;
+                                            textY = (float)(m_newBitmap.Height - stringSize.Height) - 1;
                                         }
-                                        cX2 = Math.Max(0, cX2);
-                                        cY3 = Math.Max(0, cY3);
-                                        g.DrawString(textToPlot, fo, b, new Point((int)cX2, (int)cY3));
+                                        textX = Math.Max(0, textX);
+                                        textY = Math.Max(0, textY);
+                                        g.DrawString(textToPlot, fo, b, new Point((int)textX, (int)textY));
                                         fo.Dispose();
                                     }
                                 }
@@ -999,7 +999,7 @@ namespace Impression
             // Every point of the region's outer boundary votes for the region whose traced
             // boundary it lies on. The winner of the vote is taken as the neighbour.
             int[] regionPointIsPartOfOuter = new int[myBoundaries[iRegion].OuterBoundary.Count];
-            int jStart_ = -1;
+            int indexOnBoundary = -1;
             int[] boundaryPointIsPartOfOuter = new int[myBoundaries.Count];
             int[] jStart2 = new int[myBoundaries[iRegion].OuterBoundary.Count];
             for (int i = 0; i < regionPointIsPartOfOuter.Length; i++)
@@ -1016,10 +1016,10 @@ namespace Impression
             {
                 Point testPt = new Point(myBoundaries[iRegion].OuterBoundary[j].X, myBoundaries[iRegion].OuterBoundary[j].Y);
 
-                regionPointIsPartOfOuter[j] = getRegionPointIsOnBoundary(testPt, iRegion, ref jStart_);
+                regionPointIsPartOfOuter[j] = getRegionPointIsOnBoundary(testPt, iRegion, ref indexOnBoundary);
                 // This keeps, for each region, the boundary index from the last point that voted
                 // for it, so jStart relates to that region's last matching point.
-                boundaryPointIsPartOfOuter[regionPointIsPartOfOuter[j]] = jStart_;
+                boundaryPointIsPartOfOuter[regionPointIsPartOfOuter[j]] = indexOnBoundary;
             }
             neighbouringRegion = MostCommonValue(regionPointIsPartOfOuter);
             jStart = boundaryPointIsPartOfOuter[neighbouringRegion];

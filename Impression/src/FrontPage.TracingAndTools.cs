@@ -780,10 +780,10 @@ namespace Impression
             }
         }
         /// <summary>
-        /// The frame_ argument is not used. This always works from m_bitmap into m_newBitmap.
+        /// The frame argument is not used. This always works from m_bitmap into m_newBitmap.
         /// </summary>
-        private void CreateColouredFrame_(
-            Bitmap frame_,
+        private void CreateColouredFrame(
+            Bitmap frame,
             Color[] colourPalette,
             Color[] colourPaletteReference,
             int[] coloursSelected,
@@ -801,7 +801,7 @@ namespace Impression
         }
 
         private void CreateColouredFrame(
-            Bitmap frame_,
+            Bitmap frame,
             ref Bitmap newFrame,
             Color[] colourPalette,
             Color[] colourPaletteReference,
@@ -809,16 +809,16 @@ namespace Impression
             Color boundaryColour,
             Contour contour)
         {
-            if (frame_ != null)
+            if (frame != null)
             {
                 // Output starts as a copy of the source at the same size, so the index array and
                 // the source pixels stay aligned.
-                newFrame = new Bitmap(frame_);
+                newFrame = new Bitmap(frame);
 
-                int[,] ColourIndex = new int[frame_.Width, frame_.Height];
+                int[,] ColourIndex = new int[frame.Width, frame.Height];
 
                 CreateSelectedColoursImage(
-                    frame_,
+                    frame,
                     colourPalette,
                     colourPaletteReference,
                     coloursSelected,
@@ -997,14 +997,14 @@ namespace Impression
 
         /// <summary>
         /// This is the same block average as getNewReducedColour, then snapped to the nearest
-        /// colour in colours_.
+        /// colour in colours.
         /// </summary>
         private Color getNewReducedColourSetColour(
             Bitmap frame,
             int i,
             int j,
             int scale,
-            Color[] colours_)
+            Color[] colours)
         {
             int R = 0, G = 0, B = 0;
 
@@ -1024,9 +1024,9 @@ namespace Impression
 
             Color clr = Color.FromArgb(R, G, B);
 
-            int closestIndex = getNearestColourFromPalette(clr, colours_);
+            int closestIndex = getNearestColourFromPalette(clr, colours);
 
-            return colours_[closestIndex];
+            return colours[closestIndex];
         }
 
         /// <summary>
