@@ -395,7 +395,7 @@ namespace Impression
             {
                 // Level c is c - 0.1, so with the chosen colours' places as z it lies just under
                 // value c and splits place c from c - 1; minZ and maxZ are not used.
-                levels[i] = (double)i - 0.1;
+                levels[i] = i - 0.1;
             }
             return levels;
         }

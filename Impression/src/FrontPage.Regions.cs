@@ -6,7 +6,6 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Impression;
 using MyRegion;
 
 
@@ -19,8 +18,7 @@ namespace Impression
             try
             {
                 int[] selectedRows = null;
-                int numberSelected = 0;
-                numberSelected = getNumberOfSelectedRecords(dataGridViewImageContours2, ref selectedRows);
+                int numberSelected = getNumberOfSelectedRecords(dataGridViewImageContours2, ref selectedRows);
                 if (numberSelected > 0)
                 {
                     int sr = 255;
@@ -363,7 +361,7 @@ namespace Impression
             bool pointIsInRegion = true;
             // 10000 is the starting squared distance, so a boundary whose every vertex is more
             // than 100 pixels away keeps iPoint at 0.
-            float dist = (float)10000.0;
+            float dist = 10000.0F;
             int iPoint = 0;
             int nPoints = 0;
             Point pt1 = new Point();
@@ -524,8 +522,8 @@ namespace Impression
                 // Find extent of region
                 float maxX = -1;
                 float maxY = -1;
-                float minX = (float)100000.0;
-                float minY = (float)100000.0;
+                float minX = 100000.0F;
+                float minY = 100000.0F;
                 for (int i = 0; i < myBoundaries[iRegion].Boundary.Count; i++)
                 {
                     float px = myBoundaries[iRegion].Boundary[i].X;
@@ -703,11 +701,11 @@ namespace Impression
                                         // sits at 0.
                                         if (textX + stringSize.Width >= m_newBitmap.Width)
                                         {
-                                            textX = (float)m_newBitmap.Width - stringSize.Width - 1;
+                                            textX = m_newBitmap.Width - stringSize.Width - 1;
                                         }
                                         if (textY + stringSize.Height >= m_newBitmap.Height)
                                         {
-                                            textY = (float)(m_newBitmap.Height - stringSize.Height) - 1;
+                                            textY = m_newBitmap.Height - stringSize.Height - 1;
                                         }
                                         textX = Math.Max(0, textX);
                                         textY = Math.Max(0, textY);
@@ -744,8 +742,7 @@ namespace Impression
                 if (m_newBitmap != null)
                 {
                     int[] selectedRows = null;
-                    int numberSelected = 0;
-                    numberSelected = getNumberOfSelectedRecords(dataGridViewImageContours2, ref selectedRows);
+                    int numberSelected = getNumberOfSelectedRecords(dataGridViewImageContours2, ref selectedRows);
                     if (numberSelected > 1)
                     {
                         Color boundaryColour = new Color();
@@ -844,7 +841,7 @@ namespace Impression
                 }
                 for (int i = 0; i <= numSteps; i++)
                 {
-                    int index = (int)(((double)(i) / (double)Math.Max(numSteps, 1)) * lim2);
+                    int index = (int)(((double)i / Math.Max(numSteps, 1)) * lim2);
                     if (index <= lim1)
                     {
                         red = index;
@@ -1035,7 +1032,7 @@ namespace Impression
                 string testString = "22";
                 using Font fo = new Font("Arial", 5);
                 SizeF stringSize = g.MeasureString(testString, fo);
-                float minLengthNumbersCanBePlotted = (float)Math.Min(stringSize.Width, stringSize.Height);
+                float minLengthNumbersCanBePlotted = Math.Min(stringSize.Width, stringSize.Height);
             }
             for (int iRegion = 0; iRegion < myBoundaries.Count; iRegion++)
             {

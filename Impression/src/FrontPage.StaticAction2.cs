@@ -28,8 +28,8 @@ namespace Impression
             // this function reduces the size of the inputFrame by the scale (2^X)
             // where the new image size is given by the old size divided by 2^X 
             int factor = (int)Math.Pow(2, scale);
-            int newWidth = (int)inputFrame.Width / factor;
-            int newHeight = (int)inputFrame.Height / factor;
+            int newWidth = inputFrame.Width / factor;
+            int newHeight = inputFrame.Height / factor;
 
             // create a new bitmap to save the reduced frame
             reducedFrame = new Bitmap(newWidth, newHeight);
@@ -268,8 +268,7 @@ namespace Impression
                     int noSelectedColoursBeforeTransition = 0;
                     int[] wasSelected = null;
                     int[] beforeTransition = null;
-                    bool substituteColours = false;
-                    substituteColours = checkBoxToPlot.Checked;
+                    bool substituteColours = checkBoxToPlot.Checked;
                     string strRadix = textBoxRadix.Text;
                     int orphanRadix = 1;
                     // An empty radix box gives 1, as in Remove Orphans. Text that is not a number
@@ -641,10 +640,10 @@ namespace Impression
                     {
                         // Because i < iWidth, X always stays below W. For example, with W = 400
                         // and iWidth = 100, i = 99 gives X = 396.
-                        int X = (int)(((double)i / (double)iWidth) * W);
+                        int X = (int)(((double)i / iWidth) * W);
                         for (int j = 0; j < iHeight; j++)
                         {
-                            int Y = (int)(((double)j / (double)iHeight) * H);
+                            int Y = (int)(((double)j / iHeight) * H);
                             Color clr = m_bitmap.GetPixel(X, Y);
                             m_newBitmap.SetPixel(i, j, clr);
                         }

@@ -906,7 +906,7 @@ namespace Impression
                                                             Convert.ToInt32(textBoxBespokeColourG.Text.Trim()),
                                                             Convert.ToInt32(textBoxBespokeColourB.Text.Trim()));
 
-                            bool outerBorder = Convert.ToBoolean(checkBoxOuterBorder.Checked);
+                            bool outerBorder = checkBoxOuterBorder.Checked;
                             //In here if drawing for a boundary is set, otherwise straight to the else
                             // e is the mouse event...
 

@@ -724,12 +724,6 @@ namespace Impression
                 }
             }
 
-            Color closestClr =
-                Color.FromArgb(
-                    (int)colourPalette[closestColour].R,
-                    (int)colourPalette[closestColour].G,
-                    (int)colourPalette[closestColour].B);
-
             return closestColour;
         }
 
@@ -1101,9 +1095,8 @@ namespace Impression
                     }
 
                     List<Color> colours = new List<Color>();
-                    bool restrictColours = false;
                     // extract colours from the image
-                    restrictColours = findColoursInVideo(ref m_bitmap, ref colours);
+                    bool restrictColours = findColoursInVideo(ref m_bitmap, ref colours);
 
                     // A true result from findColoursInVideo selects the plain upscale. Otherwise
                     // the upscale is limited to the colours that were found.
@@ -1150,9 +1143,8 @@ namespace Impression
                 if (m_bitmap != null)
                 {
                     List<Color> colours = new List<Color>();
-                    bool restrictColours = false;
                     // extract colours from the image
-                    restrictColours = findColoursInVideo(ref m_bitmap, ref colours);
+                    bool restrictColours = findColoursInVideo(ref m_bitmap, ref colours);
 
                     // A true result from findColoursInVideo selects the plain averaging reduction.
                     // Otherwise averages are snapped to the colours that were found.
