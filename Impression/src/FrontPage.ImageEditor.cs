@@ -5,7 +5,7 @@ namespace Impression
 {
     public partial class FrontPage : Form
     {
-        #region Tab_04 --------------------------------------------------------------------------------------
+        #region Image Editor tab
 
         /// <summary>
         /// Calculate smoothed fields
