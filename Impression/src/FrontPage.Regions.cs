@@ -136,8 +136,8 @@ namespace Impression
             {
                 if (myBoundaries[i].Boundary.Count >= 3)
                 {
-                    bool foundPoint = false;
-                    if (MyRegion.PolygonContainment.ContainsPoint(myBoundaries[i].Boundary, imagePoint, out foundPoint))
+                    bool onBoundary = false;
+                    if (MyRegion.PolygonContainment.ContainsPoint(myBoundaries[i].Boundary, imagePoint, out onBoundary))
                     {
                         iRegion = i;
                         return true;
@@ -554,8 +554,8 @@ namespace Impression
                     for (int j = (int)minY; j <= (int)maxY; j++)
                     {
                         Point testPt = new Point(i, j);
-                        bool foundPoint = false;
-                        if (MyRegion.PolygonContainment.ContainsPoint(myBoundaries[iRegion].Boundary, testPt, out foundPoint))
+                        bool onBoundary = false;
+                        if (MyRegion.PolygonContainment.ContainsPoint(myBoundaries[iRegion].Boundary, testPt, out onBoundary))
                         {
                             interior.Add(testPt);
                         }
@@ -898,13 +898,13 @@ namespace Impression
             int containedInRegion = -1;
             for (int i = 0; i < myBoundaries.Count; i++)
             {
-                bool foundPoint = false;
+                bool onBoundary = false;
                 if (i != iRegion)
                 {
                     bool containedInTestRegion = true;
                     for (int j = 0; j < myInteriors[iRegion].Count; j++)
                     {
-                        if (!MyRegion.PolygonContainment.ContainsPoint(myBoundaries[i].Boundary, myInteriors[iRegion][j], out foundPoint))
+                        if (!MyRegion.PolygonContainment.ContainsPoint(myBoundaries[i].Boundary, myInteriors[iRegion][j], out onBoundary))
                         {
                             containedInTestRegion = false;
                             break;

@@ -133,10 +133,10 @@ namespace MyRegion
                 {
                     Point pointToTest = new Point(i, j);
 
-                    bool farFromBoundary;
+                    bool onBoundary;
                     // Every pixel of the bounding box is tested, so the number of tests is width ×
                     // height, not the region's pixel count.
-                    if (PolygonContainment.ContainsPoint(Boundary,pointToTest, out farFromBoundary))
+                    if (PolygonContainment.ContainsPoint(Boundary,pointToTest, out onBoundary))
                     {
                         m_Interior.Add(pointToTest);
                     }
@@ -1341,7 +1341,7 @@ namespace MyRegion
                     {
                         // t runs 0, 1/8, …, 7/8. t = 1 is left out because it equals the next
                         // segment's start at t = 0.
-                        float t = (float)j / (float)pointsPerSegment;
+                        float t = (float)j / pointsPerSegment;
                         result.Add(CatmullRomPoint(p0, p1, p2, p3, t));
                     }
                 }
