@@ -216,9 +216,9 @@ namespace Impression
                     // Starts far above any real squared distance (at most 3 * 255 * 255 = 195075),
                     // so the first ticked row always wins the first comparison.
                     double dist = 1E+12;
-                    int iR_2 = 0;
-                    int iG_2 = 0;
-                    int iB_2 = 0;
+                    int iRNearest = 0;
+                    int iGNearest = 0;
+                    int iBNearest = 0;
                     int iRsel = 0;
                     int iGsel = 0;
                     int iBsel = 0;
@@ -232,17 +232,17 @@ namespace Impression
                             int iR = Convert.ToInt32(dataGridViewImageContours2.Rows[k].Cells[1].Value);
                             int iG = Convert.ToInt32(dataGridViewImageContours2.Rows[k].Cells[2].Value);
                             int iB = Convert.ToInt32(dataGridViewImageContours2.Rows[k].Cells[3].Value);
-                            int iR_1 = 0;
-                            int iG_1 = 0;
-                            int iB_1 = 0;
+                            int iRSubstitute = 0;
+                            int iGSubstitute = 0;
+                            int iBSubstitute = 0;
                             if (plotSelected)
                             {
                                 // Reads the replacement colour from the same row index k of
                                 // dataGridViewSelectedColours, so that grid must have at least as
                                 // many rows as the palette grid.
-                                iR_1 = Convert.ToInt32(dataGridViewSelectedColours.Rows[k].Cells[1].Value);
-                                iG_1 = Convert.ToInt32(dataGridViewSelectedColours.Rows[k].Cells[2].Value);
-                                iB_1 = Convert.ToInt32(dataGridViewSelectedColours.Rows[k].Cells[3].Value);
+                                iRSubstitute = Convert.ToInt32(dataGridViewSelectedColours.Rows[k].Cells[1].Value);
+                                iGSubstitute = Convert.ToInt32(dataGridViewSelectedColours.Rows[k].Cells[2].Value);
+                                iBSubstitute = Convert.ToInt32(dataGridViewSelectedColours.Rows[k].Cells[3].Value);
                             }
                             // Squared distance is enough to rank candidates; for example (10, 20,
                             // 30) against (13, 24, 30) gives 9 + 16 + 0 = 25.
@@ -252,14 +252,14 @@ namespace Impression
                             {
                                 dist = dist2;
                                 iColumnIndex = k;
-                                iR_2 = iR;
-                                iG_2 = iG;
-                                iB_2 = iB;
+                                iRNearest = iR;
+                                iGNearest = iG;
+                                iBNearest = iB;
                                 if (plotSelected)
                                 {
-                                    iRsel = iR_1;
-                                    iGsel = iG_1;
-                                    iBsel = iB_1;
+                                    iRsel = iRSubstitute;
+                                    iGsel = iGSubstitute;
+                                    iBsel = iBSubstitute;
                                 }
                             }
                         }
@@ -272,7 +272,7 @@ namespace Impression
                     else
                     {
                         m_ColourIndex[i, j] = iColumnIndex;
-                        newBitmap.SetPixel(i, j, Color.FromArgb(iR_2, iG_2, iB_2));
+                        newBitmap.SetPixel(i, j, Color.FromArgb(iRNearest, iGNearest, iBNearest));
                     }
                 }
             }
@@ -285,7 +285,7 @@ namespace Impression
                 {
                     for (int j = 0; j <= newBitmap.Height - radix; j += radix)
                     {
-                        Color threadColour = Color.White;
+                        Color blockColour = Color.White;
                         // Votes are per palette row; a fresh array per block keeps each block's
                         // counts separate.
                         int[] columnFound = new int[numberOfRows];
@@ -313,12 +313,12 @@ namespace Impression
                         }
                         // Blocks always take the palette row colour, even when plotSelected
                         // painted the pixels from dataGridViewSelectedColours.
-                        threadColour = Color.FromArgb(Convert.ToInt32(dataGridViewImageContours2.Rows[column].Cells[1].Value), Convert.ToInt32(dataGridViewImageContours2.Rows[column].Cells[2].Value), Convert.ToInt32(dataGridViewImageContours2.Rows[column].Cells[3].Value));
+                        blockColour = Color.FromArgb(Convert.ToInt32(dataGridViewImageContours2.Rows[column].Cells[1].Value), Convert.ToInt32(dataGridViewImageContours2.Rows[column].Cells[2].Value), Convert.ToInt32(dataGridViewImageContours2.Rows[column].Cells[3].Value));
                         for (int ii = 0; ii < radix; ii++)
                         {
                             for (int jj = 0; jj < radix; jj++)
                             {
-                                newBitmap.SetPixel(i + ii, j + jj, threadColour);
+                                newBitmap.SetPixel(i + ii, j + jj, blockColour);
                             }
                         }
                     }

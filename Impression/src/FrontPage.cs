@@ -288,12 +288,12 @@ namespace Impression
                     {
                         // The file type combo holds the extension with its leading dot, so it is
                         // appended straight onto the name.
-                        var outputFile1 = filenameToSave + comboBoxFileTypeToSave.Text.Trim();
+                        var outputFile = filenameToSave + comboBoxFileTypeToSave.Text.Trim();
                         // The output path is built exactly as buttonSave_Click builds it, so a
                         // save cannot overwrite the file being loaded. The comparison is an
                         // ordinal string match, so a difference only in case or in the path's form
                         // is not caught.
-                        if (Path.Combine(archiveDirectory, outputFile1) != inputFile)
+                        if (Path.Combine(archiveDirectory, outputFile) != inputFile)
                         {
                             if (File.Exists(inputFile))
                             {
@@ -524,27 +524,27 @@ namespace Impression
             {
                 var archiveDirectory = textBoxArchiveDirectory.Text.Trim();
                 var filenameToSave = textBoxFilenameToSave.Text.Trim() + comboBoxFileTypeToSave.Text.Trim();
-                archiveDirectory = Path.Combine(archiveDirectory, filenameToSave);
+                var pathToSave = Path.Combine(archiveDirectory, filenameToSave);
 
                 // The bang operator only silences the nullable warning. With no image loaded this
                 // throws NullReferenceException, which the catch reports. The file is first
                 // written as JPEG and then written again in the chosen format to the same path.
-                pictureBoxPallet.Image!.Save(archiveDirectory, ImageFormat.Jpeg);
+                pictureBoxPallet.Image!.Save(pathToSave, ImageFormat.Jpeg);
                 // The comparison uses the untrimmed combo text, while the path uses the trimmed
                 // text, so a value with surrounding spaces is saved in JPEG format under the
                 // requested extension.
                 if (comboBoxFileTypeToSave.Text == ".jpg")
-                    pictureBoxPallet.Image.Save(archiveDirectory, ImageFormat.Jpeg);
+                    pictureBoxPallet.Image.Save(pathToSave, ImageFormat.Jpeg);
                 else if (comboBoxFileTypeToSave.Text == ".png")
-                    pictureBoxPallet.Image.Save(archiveDirectory, ImageFormat.Png);
+                    pictureBoxPallet.Image.Save(pathToSave, ImageFormat.Png);
                 else if (comboBoxFileTypeToSave.Text == ".bmp")
-                    pictureBoxPallet.Image.Save(archiveDirectory, ImageFormat.Bmp);
+                    pictureBoxPallet.Image.Save(pathToSave, ImageFormat.Bmp);
                 else if (comboBoxFileTypeToSave.Text == ".tiff")
-                    pictureBoxPallet.Image.Save(archiveDirectory, ImageFormat.Tiff);
+                    pictureBoxPallet.Image.Save(pathToSave, ImageFormat.Tiff);
                 else if (comboBoxFileTypeToSave.Text == ".gif")
-                    pictureBoxPallet.Image.Save(archiveDirectory, ImageFormat.Gif);
+                    pictureBoxPallet.Image.Save(pathToSave, ImageFormat.Gif);
                 else
-                    pictureBoxPallet.Image.Save(archiveDirectory, ImageFormat.Jpeg);
+                    pictureBoxPallet.Image.Save(pathToSave, ImageFormat.Jpeg);
 
                 MessageBox.Show("File saved.");
             }
